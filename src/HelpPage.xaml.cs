@@ -1,0 +1,42 @@
+using System;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media.Animation;
+using Microsoft.Phone.Controls;
+using System.Net.NetworkInformation;
+using Microsoft.Xna.Framework.Media;
+using BikeraceWP.audio;
+using Microsoft.Phone.Net.NetworkInformation;
+
+namespace BikeraceWP
+{
+    public partial class HelpPage : PhoneApplicationPage
+    {
+           
+        
+        public HelpPage()
+        {
+            InitializeComponent();
+
+        }
+        
+        
+        private void onExitHelp(object sender, RoutedEventArgs e)
+        {
+            (Application.Current as App).game.onExitHelp();
+             // Navigates to the game page instead of going back, so the help page removes its own
+             // back entry when left.
+             NavigationService.Navigate(new Uri("/GamePage.xaml", UriKind.Relative));
+        }
+
+        protected override void OnNavigatedFrom(System.Windows.Navigation.NavigationEventArgs e)
+        {
+            base.OnNavigatedFrom(e);
+
+            // Prevent the back button from "putting back" pages in the journal.
+            this.NavigationService.RemoveBackEntry();
+        }
+       
+    }
+}
