@@ -6,8 +6,6 @@ using System.Windows.Media.Animation;
 using Microsoft.Phone.Controls;
 using System.Net.NetworkInformation;
 using Microsoft.Xna.Framework.Media;
-using BikeraceWP.audio;
-using Microsoft.Phone.Net.NetworkInformation;
 
 namespace BikeraceWP
 {

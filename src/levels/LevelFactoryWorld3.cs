@@ -1,7 +1,6 @@
 using System;
 using BikeraceWP.bikerace;
 using BikeraceWP.common;
-using BikeraceWP.helpers;
 
 namespace BikeraceWP.levels
 {

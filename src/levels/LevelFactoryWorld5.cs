@@ -2,8 +2,6 @@ using System;
 using System.IO.IsolatedStorage;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using Polenter.SharpSerializer;
-using Polenter.SharpSerializer.Accessors;
 using BikeraceWP.levels;
 using BikeraceWP.common;
 using BikeraceWP.bikerace;

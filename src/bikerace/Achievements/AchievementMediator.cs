@@ -1,6 +1,5 @@
 using System.IO.IsolatedStorage;
 using Polenter.Serialization;
-using Polenter.SharpSerializer;
 using Microsoft.Phone.Controls;
 
 // This allows an Achievement to communicate with everything that needs to 
