@@ -71,7 +71,7 @@ namespace BikeraceWP.Components
         /// Backing value for the BikeType property
         /// </summary>
         public static readonly DependencyProperty BikeTypeProperty =
-            DependencyProperty.Register("Title", typeof(string), typeof(StoreCard), new PropertyMetadata("", BikeTypeChanged));
+            DependencyProperty.Register("BikeType", typeof(string), typeof(StoreCard), new PropertyMetadata("", BikeTypeChanged));
 
         /// <summary>
         /// Gets or sets the BikeType text
