@@ -13,6 +13,7 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using BikeraceWP.bikerace;
 using BikeraceWP.universal;
+using BikeraceWP.Components;
 using Microsoft.Xna.Framework.Media;
 using System.Windows.Media;
 using System.Runtime.CompilerServices;
@@ -129,12 +130,45 @@ namespace BikeraceWP
             checkIfPlayingExternalMusic();
         }
 
+        /// <summary>
+        /// While another app's music holds the player, a remembered choice is applied at once;
+        /// otherwise the question is due on the next page that can show it.
+        /// </summary>
         public void checkIfPlayingExternalMusic()
         {
+            if (!MediaPlayer.GameHasControl)
+            {
+                if (getData().checkRememberCanStopChoice())
+                {
+                    if (getData().checkCanStopExternalMusic())
+                    {
+                        stopExternalMusic();
+                    }
+                }
+                else
+                {
+                    mustShowExternalMusicPopup = true;
+                }
+            }
         }
 
+        /// <summary>
+        /// Shows the question over the page when it is due. The page ignores input until one of
+        /// the answers closes the popup.
+        /// </summary>
         public void showExternalMusicPopupIfNecessary(PhoneApplicationPage pageWhereWillBeDisplayed)
         {
+            if (mustShowExternalMusicPopup && !externalMusicPopup.IsOpen)
+            {
+                ExternalMusicDialog dialog = new ExternalMusicDialog();
+                dialog.buttonYes.Click += buttonYes_Click;
+                dialog.buttonNo.Click += buttonNo_Click;
+                dialog.checkboxRemember.Click += checkbox_Click;
+
+                externalMusicPopup.Child = dialog;
+                externalMusicPopup.IsOpen = true;
+                pageWhereWillBeDisplayed.IsHitTestVisible = false;
+            }
         }
 
         /// <summary>

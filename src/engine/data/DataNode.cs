@@ -35,8 +35,9 @@ namespace BikeraceWP.engine.data
         [MethodImpl(MethodImplOptions.Synchronized)]
         public DataNode getChild(string key)
         {
-            // Throws KeyNotFoundException for an unknown key; there is no null fallback.
-            return children[key];
+            // An unknown key gives null, which callers check for.
+            DataNode child;
+            return children.TryGetValue(key, out child) ? child : null;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
