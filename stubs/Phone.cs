@@ -104,10 +104,10 @@ namespace Stubs
                 case "touch": TouchPanel.Touch(float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture)); break;
                 case "release": TouchPanel.Release(); break;
                 case "tilt":
-                    double y = double.Parse(words[1], CultureInfo.InvariantCulture);
+                    Accelerometer.Reading = new AccelerometerReadingEventArgs(0, double.Parse(words[1], CultureInfo.InvariantCulture), -1);
                     guard(() =>
                     {
-                        foreach (Accelerometer a in Accelerometer.Started.ToList()) a.Raise(new AccelerometerReadingEventArgs(0, y, -1));
+                        foreach (Accelerometer a in Accelerometer.Started.ToList()) a.Raise(Accelerometer.Reading);
                     });
                     break;
                 case "wait":
@@ -154,6 +154,7 @@ namespace Stubs
             Storyboard.Running.Clear();
             lock (Popup.Open) Popup.Open.Clear();
             Accelerometer.Started.Clear();
+            Accelerometer.Reading = new AccelerometerReadingEventArgs(0, 0, -1);
             lock (SoundEffectInstance.Playing) SoundEffectInstance.Playing.Clear();
             System.IO.IsolatedStorage.IsolatedStorageSettings.Reset();
             MediaPlayer.Reset();

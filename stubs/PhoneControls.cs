@@ -242,15 +242,22 @@ namespace Microsoft.Devices.Sensors
     }
 
     /// <summary>
-    /// Started sensors receive the phone's tilt readings.
+    /// Started sensors receive the phone's tilt readings, the current one first.
     /// </summary>
     public class Accelerometer
     {
         internal static readonly List<Accelerometer> Started = new List<Accelerometer>();
+        internal static AccelerometerReadingEventArgs Reading = new AccelerometerReadingEventArgs(0, 0, -1);
 
         public event EventHandler<AccelerometerReadingEventArgs> ReadingChanged;
 
-        public void Start() { if (!Started.Contains(this)) Started.Add(this); }
+        public void Start()
+        {
+            if (Started.Contains(this)) return;
+            Started.Add(this);
+            Deployment.Current.Dispatcher.BeginInvoke(() => { if (Started.Contains(this)) Raise(Reading); });
+        }
+
         public void Stop() { Started.Remove(this); }
 
         internal void Raise(AccelerometerReadingEventArgs e)
