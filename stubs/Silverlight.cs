@@ -208,6 +208,15 @@ namespace System.Windows
 
         public event EventHandler LayoutUpdated;
 
+        /// <summary>
+        /// Makes this the parent of a child element.
+        /// </summary>
+        internal void Adopt(object child)
+        {
+            FrameworkElement e = child as FrameworkElement;
+            if (e != null) e.Parent = this;
+        }
+
         internal void RaiseLayoutUpdated()
         {
             if (LayoutUpdated != null) LayoutUpdated(this, EventArgs.Empty);
@@ -400,12 +409,7 @@ namespace System.Windows.Controls
         public object Content
         {
             get { return content; }
-            set
-            {
-                content = value;
-                FrameworkElement child = value as FrameworkElement;
-                if (child != null) child.Parent = this;
-            }
+            set { content = value; Adopt(value); }
         }
     }
 
@@ -415,12 +419,7 @@ namespace System.Windows.Controls
         public UIElement Content
         {
             get { return content; }
-            set
-            {
-                content = value;
-                FrameworkElement child = value as FrameworkElement;
-                if (child != null) child.Parent = this;
-            }
+            set { content = value; Adopt(value); }
         }
     }
 
@@ -441,12 +440,7 @@ namespace System.Windows.Controls
         public UIElement Child
         {
             get { return child; }
-            set
-            {
-                child = value;
-                FrameworkElement e = value as FrameworkElement;
-                if (e != null) e.Parent = this;
-            }
+            set { child = value; Adopt(value); }
         }
     }
 
@@ -526,12 +520,7 @@ namespace System.Windows.Controls.Primitives
         public UIElement Child
         {
             get { return child; }
-            set
-            {
-                child = value;
-                FrameworkElement e = value as FrameworkElement;
-                if (e != null) e.Parent = this;
-            }
+            set { child = value; Adopt(value); }
         }
 
         public bool IsOpen

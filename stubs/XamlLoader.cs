@@ -126,8 +126,7 @@ namespace System.Windows
 
         private static void addChild(object parent, object child)
         {
-            FrameworkElement element = child as FrameworkElement;
-            if (parent is Panel) { ((Panel)parent).Children.Add((UIElement)child); element.Parent = (FrameworkElement)parent; }
+            if (parent is Panel) { ((Panel)parent).Children.Add((UIElement)child); ((Panel)parent).Adopt(child); }
             else if (parent is ContentControl) ((ContentControl)parent).Content = child;
             else if (parent is UserControl) ((UserControl)parent).Content = (UIElement)child;
             else if (parent is Border) ((Border)parent).Child = (UIElement)child;
