@@ -98,7 +98,7 @@ namespace Stubs
             if (words.Length == 0 || Ended) return;
             switch (words[0])
             {
-                case "show": show(); break;
+                case "show": settle(); if (!Ended) show(); break;
                 case "tap": guard(() => tap(words[1])); break;
                 case "slide": guard(() => slide(words[1], double.Parse(words[2], CultureInfo.InvariantCulture))); break;
                 case "touch": TouchPanel.Touch(float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture)); break;
@@ -166,7 +166,7 @@ namespace Stubs
         /// </summary>
         private void settle()
         {
-            for (int idle = 0; idle < 3 && !Ended; )
+            for (int idle = 0; idle < 4 && !Ended; )
             {
                 int ran = 0;
                 guard(() => ran = Deployment.Current.Dispatcher.RunQueued());
