@@ -98,7 +98,7 @@ namespace Stubs
             if (words.Length == 0 || Ended) return;
             switch (words[0])
             {
-                case "show": settle(); if (!Ended) show(); break;
+                case "show": settle(); if (!Ended) show(); return;
                 case "tap": guard(() => tap(words[1])); break;
                 case "slide": guard(() => slide(words[1], double.Parse(words[2], CultureInfo.InvariantCulture))); break;
                 case "touch": TouchPanel.Touch(float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture)); break;
