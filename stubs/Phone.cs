@@ -1,6 +1,6 @@
 // Stand-in for the phone itself: it starts an app, runs its clock in frames of 33 ms (dispatcher
 // work, game timers, dispatcher timers, storyboards, sounds) and takes typed commands for the
-// screen, the keys, the sensors and the life cycle. See DESIGN.md for the commands.
+// screen, the keys, the sensors and the life cycle. See README.md for the commands.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -104,7 +104,7 @@ namespace Stubs
                 case "touch": TouchPanel.Touch(float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture)); break;
                 case "release": TouchPanel.Release(); break;
                 case "tilt":
-                    Accelerometer.Reading = new AccelerometerReadingEventArgs(0, double.Parse(words[1], CultureInfo.InvariantCulture), -1);
+                    Accelerometer.Reading = new AccelerometerReadingEventArgs(double.Parse(words[1], CultureInfo.InvariantCulture));
                     guard(() =>
                     {
                         foreach (Accelerometer a in Accelerometer.Started.ToList()) a.Raise(Accelerometer.Reading);
@@ -124,14 +124,14 @@ namespace Stubs
                     guard(() =>
                     {
                         PhoneApplicationService.Current.RaiseDeactivated();
-                        currentPage().NavigatedFrom(new System.Windows.Navigation.NavigationEventArgs(null, new Uri("app://external/"), System.Windows.Navigation.NavigationMode.New));
+                        currentPage().NavigatedFrom(new System.Windows.Navigation.NavigationEventArgs());
                     });
                     break;
                 case "return":
                     guard(() =>
                     {
                         PhoneApplicationService.Current.RaiseActivated();
-                        currentPage().NavigatedTo(new System.Windows.Navigation.NavigationEventArgs(currentPage(), frame.CurrentSource, System.Windows.Navigation.NavigationMode.Back));
+                        currentPage().NavigatedTo(new System.Windows.Navigation.NavigationEventArgs());
                     });
                     break;
                 case "music": MediaPlayer.SetOtherAppPlaying(words[1] == "on"); break;
@@ -154,7 +154,7 @@ namespace Stubs
             Storyboard.Running.Clear();
             lock (Popup.Open) Popup.Open.Clear();
             Accelerometer.Started.Clear();
-            Accelerometer.Reading = new AccelerometerReadingEventArgs(0, 0, -1);
+            Accelerometer.Reading = new AccelerometerReadingEventArgs(0);
             lock (SoundEffectInstance.Playing) SoundEffectInstance.Playing.Clear();
             System.IO.IsolatedStorage.IsolatedStorageSettings.Reset();
             MediaPlayer.Reset();
@@ -184,9 +184,9 @@ namespace Stubs
             TouchPanel.NextFrame();
             guard(() => Deployment.Current.Dispatcher.RunQueued());
             GraphicsDevice.NextFrame();
-            TimeSpan total = TimeSpan.FromMilliseconds(PhoneClock.Now), elapsed = TimeSpan.FromMilliseconds(PhoneClock.FrameMs);
+            TimeSpan elapsed = TimeSpan.FromMilliseconds(PhoneClock.FrameMs);
             foreach (GameTimer t in GameTimer.Started.ToList())
-                if (!Ended) guard(() => t.RaiseFrame(total, elapsed));
+                if (!Ended) guard(() => t.RaiseFrame(elapsed));
             PhoneClock.Now += PhoneClock.FrameMs;
             foreach (DispatcherTimer t in DispatcherTimer.Started.ToList())
                 if (!Ended && t.IsEnabled && t.NextDue <= PhoneClock.Now) guard(t.RaiseTick);
@@ -257,7 +257,6 @@ namespace Stubs
             if (e is Panel) children = ((Panel)e).Children;
             else if (e is ContentControl) children = new[] { ((ContentControl)e).Content };
             else if (e is UserControl) children = new object[] { ((UserControl)e).Content };
-            else if (e is Border) children = new object[] { ((Border)e).Child };
             foreach (object child in children)
                 foreach (Found f in walk(child, inner, visible, usable)) yield return f;
         }

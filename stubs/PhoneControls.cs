@@ -19,7 +19,7 @@ namespace Microsoft.Phone.Controls
 {
     public enum PageOrientation
     {
-        None = 0, Portrait = 1, Landscape = 2, PortraitUp = 5, PortraitDown = 9, LandscapeLeft = 18, LandscapeRight = 34
+        LandscapeLeft = 18, LandscapeRight = 34
     }
 
     public class OrientationChangedEventArgs : EventArgs
@@ -30,8 +30,6 @@ namespace Microsoft.Phone.Controls
 
     public class ObscuredEventArgs : EventArgs
     {
-        public ObscuredEventArgs(bool isLocked) { IsLocked = isLocked; }
-        public bool IsLocked { get; private set; }
     }
 
     public class PhoneApplicationPage : UserControl
@@ -123,21 +121,20 @@ namespace Microsoft.Phone.Controls
                 if (current != null)
                 {
                     if (mode == NavigationMode.New) backStack.Add(new JournalEntry(CurrentSource, current));
-                    current.NavigatedFrom(new NavigationEventArgs(page, source, mode));
+                    current.NavigatedFrom(new NavigationEventArgs());
                 }
                 if (page == null) page = createPage(source);
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                NavigationFailedEventArgs failed = new NavigationFailedEventArgs(source, e);
-                if (NavigationFailed != null) NavigationFailed(this, failed);
+                if (NavigationFailed != null) NavigationFailed(this, new NavigationFailedEventArgs());
                 throw;
             }
             page.NavigationService = new NavigationService(this);
             CurrentSource = source;
             Content = page;
             Stubs.Phone.WriteLine("page: " + source);
-            NavigationEventArgs args = new NavigationEventArgs(page, source, mode);
+            NavigationEventArgs args = new NavigationEventArgs();
             if (Navigated != null) Navigated(this, args);
             page.NavigatedTo(args);
             page.ActualWidth = ActualWidth = 800;
@@ -165,21 +162,18 @@ namespace Microsoft.Phone.Controls
 
         internal void RaiseObscured()
         {
-            if (Obscured != null) Obscured(this, new ObscuredEventArgs(true));
+            if (Obscured != null) Obscured(this, new ObscuredEventArgs());
         }
     }
 }
 
 namespace Microsoft.Phone.Shell
 {
-    public enum IdleDetectionMode { Enabled, Disabled }
+    public enum IdleDetectionMode { Disabled }
 
     public class LaunchingEventArgs : EventArgs { }
 
-    public class ActivatedEventArgs : EventArgs
-    {
-        public bool IsApplicationInstancePreserved { get { return true; } }
-    }
+    public class ActivatedEventArgs : EventArgs { }
 
     public class DeactivatedEventArgs : EventArgs { }
 
@@ -221,24 +215,14 @@ namespace Microsoft.Phone.Info
     }
 }
 
-namespace Microsoft.Devices
-{
-    /// <summary>
-    /// The namespace the app imports; nothing of it is called.
-    /// </summary>
-    internal static class DevicesNamespace { }
-}
-
 namespace Microsoft.Devices.Sensors
 {
     public class AccelerometerFailedException : Exception { }
 
     public class AccelerometerReadingEventArgs : EventArgs
     {
-        public AccelerometerReadingEventArgs(double x, double y, double z) { X = x; Y = y; Z = z; }
-        public double X { get; private set; }
+        public AccelerometerReadingEventArgs(double y) { Y = y; }
         public double Y { get; private set; }
-        public double Z { get; private set; }
     }
 
     /// <summary>
@@ -247,7 +231,7 @@ namespace Microsoft.Devices.Sensors
     public class Accelerometer
     {
         internal static readonly List<Accelerometer> Started = new List<Accelerometer>();
-        internal static AccelerometerReadingEventArgs Reading = new AccelerometerReadingEventArgs(0, 0, -1);
+        internal static AccelerometerReadingEventArgs Reading = new AccelerometerReadingEventArgs(0);
 
         public event EventHandler<AccelerometerReadingEventArgs> ReadingChanged;
 
@@ -307,15 +291,6 @@ namespace System.IO.IsolatedStorage
         }
 
         public void Add(string key, object value) { values.Add(key, value); }
-        public bool Remove(string key) { return values.Remove(key); }
-
-        public bool TryGetValue<T>(string key, out T value)
-        {
-            object found;
-            if (values.TryGetValue(key, out found) && found is T) { value = (T)found; return true; }
-            value = default(T);
-            return false;
-        }
 
         public void Save()
         {

@@ -48,13 +48,11 @@ namespace System.Windows
         public Application()
         {
             Current = this;
-            Resources = new Dictionary<object, object>();
         }
 
         public UIElement RootVisual { get; set; }
         public IList ApplicationLifetimeObjects { get { return lifetimeObjects; } }
         public SilverlightHost Host { get { return host; } }
-        public Dictionary<object, object> Resources { get; private set; }
 
         public event EventHandler<ApplicationUnhandledExceptionEventArgs> UnhandledException;
 
@@ -86,15 +84,13 @@ namespace System.Windows
 
     public class RoutedEventArgs : EventArgs
     {
-        public object OriginalSource { get; set; }
     }
 
     public delegate void RoutedEventHandler(object sender, RoutedEventArgs e);
 
     public class RoutedPropertyChangedEventArgs<T> : RoutedEventArgs
     {
-        public RoutedPropertyChangedEventArgs(T oldValue, T newValue) { OldValue = oldValue; NewValue = newValue; }
-        public T OldValue { get; private set; }
+        public RoutedPropertyChangedEventArgs(T newValue) { NewValue = newValue; }
         public T NewValue { get; private set; }
     }
 
@@ -102,13 +98,6 @@ namespace System.Windows
 
     public class DependencyPropertyChangedEventArgs : EventArgs
     {
-        public DependencyPropertyChangedEventArgs(DependencyProperty property, object oldValue, object newValue)
-        {
-            Property = property; OldValue = oldValue; NewValue = newValue;
-        }
-        public DependencyProperty Property { get; private set; }
-        public object OldValue { get; private set; }
-        public object NewValue { get; private set; }
     }
 
     public delegate void PropertyChangedCallback(DependencyObject d, DependencyPropertyChangedEventArgs e);
@@ -128,14 +117,11 @@ namespace System.Windows
     {
         private static readonly Dictionary<string, DependencyProperty> registered = new Dictionary<string, DependencyProperty>();
 
-        private DependencyProperty(string name, Type type, Type owner, PropertyMetadata metadata)
+        private DependencyProperty(PropertyMetadata metadata)
         {
-            Name = name; PropertyType = type; OwnerType = owner; Metadata = metadata ?? new PropertyMetadata(null);
+            Metadata = metadata ?? new PropertyMetadata(null);
         }
 
-        internal string Name { get; private set; }
-        internal Type PropertyType { get; private set; }
-        internal Type OwnerType { get; private set; }
         internal PropertyMetadata Metadata { get; private set; }
 
         /// <summary>
@@ -148,7 +134,7 @@ namespace System.Windows
             {
                 if (registered.ContainsKey(key))
                     throw new ArgumentException("A property named '" + name + "' is already registered for " + ownerType.FullName);
-                DependencyProperty property = new DependencyProperty(name, propertyType, ownerType, typeMetadata);
+                DependencyProperty property = new DependencyProperty(typeMetadata);
                 registered[key] = property;
                 return property;
             }
@@ -158,8 +144,6 @@ namespace System.Windows
     public class DependencyObject
     {
         private readonly Dictionary<DependencyProperty, object> values = new Dictionary<DependencyProperty, object>();
-
-        public Dispatcher Dispatcher { get { return Deployment.Current.Dispatcher; } }
 
         public object GetValue(DependencyProperty dp)
         {
@@ -172,7 +156,7 @@ namespace System.Windows
             object old = GetValue(dp);
             values[dp] = value;
             if (!Equals(old, value) && dp.Metadata.PropertyChangedCallback != null)
-                dp.Metadata.PropertyChangedCallback(this, new DependencyPropertyChangedEventArgs(dp, old, value));
+                dp.Metadata.PropertyChangedCallback(this, new DependencyPropertyChangedEventArgs());
         }
     }
 
@@ -198,9 +182,6 @@ namespace System.Windows
         internal Dictionary<string, object> NameScope;
 
         public string Name { get; set; }
-        public object Tag { get; set; }
-        public double Width { get; set; }
-        public double Height { get; set; }
         public double ActualWidth { get; internal set; }
         public double ActualHeight { get; internal set; }
         public FrameworkElement Parent { get; internal set; }
@@ -260,8 +241,6 @@ namespace System.Windows.Threading
         {
             lock (queue) queue.Enqueue(a);
         }
-
-        public bool CheckAccess() { return true; }
 
         /// <summary>
         /// Runs the queued work, work queued meanwhile included; returns how much ran.
@@ -330,7 +309,6 @@ namespace System.Windows.Media.Imaging
 {
     public class BitmapImage : System.Windows.Media.ImageSource
     {
-        public BitmapImage() { }
         public BitmapImage(Uri uriSource) { UriSource = uriSource; }
         public Uri UriSource { get; set; }
     }
@@ -351,8 +329,6 @@ namespace System.Windows.Media.Animation
 
     public class DoubleAnimation : Timeline
     {
-        public double? From { get; set; }
-        public double? To { get; set; }
     }
 
     /// <summary>
@@ -374,11 +350,6 @@ namespace System.Windows.Media.Animation
                 if (t.Duration.HasValue) length = Math.Max(length, (long)t.Duration.Value.TotalMilliseconds);
             EndsAt = Stubs.PhoneClock.Now + Math.Max(length, Stubs.PhoneClock.FrameMs);
             if (!Running.Contains(this)) Running.Add(this);
-        }
-
-        public void Stop()
-        {
-            Running.Remove(this);
         }
 
         internal void Complete()
@@ -432,18 +403,6 @@ namespace System.Windows.Controls
 
     public class StackPanel : Panel { }
 
-    public class Canvas : Panel { }
-
-    public class Border : FrameworkElement
-    {
-        private UIElement child;
-        public UIElement Child
-        {
-            get { return child; }
-            set { child = value; Adopt(value); }
-        }
-    }
-
     public class TextBlock : FrameworkElement
     {
         public string Text { get; set; }
@@ -476,7 +435,7 @@ namespace System.Windows.Controls
                 double old = this.value;
                 this.value = v;
                 if (old != v && ValueChanged != null)
-                    ValueChanged(this, new RoutedPropertyChangedEventArgs<double>(old, v));
+                    ValueChanged(this, new RoutedPropertyChangedEventArgs<double>(v));
             }
         }
 
@@ -492,7 +451,7 @@ namespace System.Windows.Controls.Primitives
 
         internal virtual void OnClick()
         {
-            if (Click != null) Click(this, new RoutedEventArgs { OriginalSource = this });
+            if (Click != null) Click(this, new RoutedEventArgs());
         }
     }
 
@@ -541,27 +500,16 @@ namespace System.Windows.Controls.Primitives
 
 namespace System.Windows.Navigation
 {
-    public enum NavigationMode { New, Back, Forward, Refresh, Reset }
+    public enum NavigationMode { New, Back }
 
     public class NavigationEventArgs : EventArgs
     {
-        public NavigationEventArgs(object content, Uri uri, NavigationMode mode)
-        {
-            Content = content; Uri = uri; NavigationMode = mode;
-        }
-        public object Content { get; private set; }
-        public Uri Uri { get; private set; }
-        public NavigationMode NavigationMode { get; private set; }
     }
 
     public delegate void NavigatedEventHandler(object sender, NavigationEventArgs e);
 
     public class NavigationFailedEventArgs : EventArgs
     {
-        public NavigationFailedEventArgs(Uri uri, Exception e) { Uri = uri; Exception = e; }
-        public Uri Uri { get; private set; }
-        public Exception Exception { get; private set; }
-        public bool Handled { get; set; }
     }
 
     public delegate void NavigationFailedEventHandler(object sender, NavigationFailedEventArgs e);
@@ -584,9 +532,7 @@ namespace System.Windows.Navigation
 
         public bool Navigate(Uri source) { return frame.Navigate(source); }
         public void GoBack() { frame.GoBack(); }
-        public bool CanGoBack { get { return frame.CanGoBack; } }
         public IEnumerable<JournalEntry> BackStack { get { return frame.BackStack; } }
         public JournalEntry RemoveBackEntry() { return frame.RemoveBackEntry(); }
-        public Uri CurrentSource { get { return frame.CurrentSource; } }
     }
 }

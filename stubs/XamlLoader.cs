@@ -2,7 +2,7 @@
 // in the app's assembly with System.Xml and builds it onto the given root object. An element names
 // a stand-in or project type (clr-namespace prefixes), x:Name enters the view's name scope, an
 // attribute naming an event wires the root object's method of that name, other attributes set
-// properties, and children go to Content, Children, Child, Resources or the lifetime objects.
+// properties, and children go to Content, Children, Resources or the lifetime objects.
 using System;
 using System.Collections;
 using System.Globalization;
@@ -10,7 +10,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Controls;
-using System.Windows.Controls.Primitives;
 using System.Windows.Media.Animation;
 using System.Xml.Linq;
 
@@ -22,8 +21,7 @@ namespace System.Windows
 
         private static readonly string[] presentationNamespaces =
         {
-            "System.Windows.Controls", "System.Windows.Controls.Primitives", "System.Windows.Media.Animation",
-            "System.Windows.Media.Imaging", "System.Windows", "Microsoft.Phone.Controls", "Microsoft.Phone.Shell"
+            "System.Windows.Controls", "System.Windows.Media.Animation"
         };
 
         /// <summary>
@@ -75,7 +73,6 @@ namespace System.Windows
                     continue;
                 }
                 if (ns != "" || name.Contains(".")) continue;
-                if (name == "Name") { setName(target, attribute.Value, scope); continue; }
                 EventInfo ev = target.GetType().GetEvent(name);
                 if (ev != null)
                 {
@@ -129,10 +126,7 @@ namespace System.Windows
             if (parent is Panel) { ((Panel)parent).Children.Add((UIElement)child); ((Panel)parent).Adopt(child); }
             else if (parent is ContentControl) ((ContentControl)parent).Content = child;
             else if (parent is UserControl) ((UserControl)parent).Content = (UIElement)child;
-            else if (parent is Border) ((Border)parent).Child = (UIElement)child;
-            else if (parent is Popup) ((Popup)parent).Child = (UIElement)child;
             else if (parent is Storyboard) ((Storyboard)parent).Children.Add((Timeline)child);
-            else if (parent is Application) ((Application)parent).ApplicationLifetimeObjects.Add(child);
             else throw new InvalidOperationException(parent.GetType().Name + " cannot hold " + child.GetType().Name);
         }
 
@@ -171,10 +165,7 @@ namespace System.Windows
             Type plain = Nullable.GetUnderlyingType(type) ?? type;
             if (plain == typeof(string) || plain == typeof(object)) return text;
             if (plain.IsEnum) return Enum.Parse(plain, text);
-            if (plain == typeof(bool)) return bool.Parse(text);
             if (plain == typeof(TimeSpan)) return TimeSpan.Parse(text, CultureInfo.InvariantCulture);
-            if (typeof(System.Windows.Media.ImageSource).IsAssignableFrom(plain))
-                return new System.Windows.Media.Imaging.BitmapImage(new Uri(text, UriKind.RelativeOrAbsolute));
             return Convert.ChangeType(text, plain, CultureInfo.InvariantCulture);
         }
     }

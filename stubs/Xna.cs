@@ -14,7 +14,6 @@ namespace Microsoft.Xna.Framework
 {
     public static class MathHelper
     {
-        public const float Pi = (float)Math.PI;
         public static float ToRadians(float degrees) { return degrees * (float)(Math.PI / 180.0); }
         public static float ToDegrees(float radians) { return radians * (float)(180.0 / Math.PI); }
     }
@@ -29,7 +28,6 @@ namespace Microsoft.Xna.Framework
             float dx = a.X - b.X, dy = a.Y - b.Y;
             return (float)Math.Sqrt(dx * dx + dy * dy);
         }
-        public override string ToString() { return "{X:" + X + " Y:" + Y + "}"; }
     }
 
     public struct Vector3
@@ -126,33 +124,29 @@ namespace Microsoft.Xna.Framework
 
     public class GameTimerEventArgs : EventArgs
     {
-        public GameTimerEventArgs(TimeSpan total, TimeSpan elapsed) { TotalTime = total; ElapsedTime = elapsed; }
-        public TimeSpan TotalTime { get; private set; }
+        public GameTimerEventArgs(TimeSpan elapsed) { ElapsedTime = elapsed; }
         public TimeSpan ElapsedTime { get; private set; }
     }
 
     /// <summary>
     /// Raised once a phone frame while started.
     /// </summary>
-    public class GameTimer : IDisposable
+    public class GameTimer
     {
         internal static readonly List<GameTimer> Started = new List<GameTimer>();
 
         public TimeSpan UpdateInterval { get; set; }
         public event EventHandler<GameTimerEventArgs> Update;
-        public event EventHandler<GameTimerEventArgs> Draw;
         public event EventHandler<EventArgs> FrameAction;
 
         public void Start() { if (!Started.Contains(this)) Started.Add(this); }
         public void Stop() { Started.Remove(this); }
-        public void Dispose() { Stop(); }
 
-        internal void RaiseFrame(TimeSpan total, TimeSpan elapsed)
+        internal void RaiseFrame(TimeSpan elapsed)
         {
             if (FrameAction != null) FrameAction(this, EventArgs.Empty);
-            GameTimerEventArgs e = new GameTimerEventArgs(total, elapsed);
+            GameTimerEventArgs e = new GameTimerEventArgs(elapsed);
             if (Update != null && Started.Contains(this)) Update(this, e);
-            if (Draw != null && Started.Contains(this)) Draw(this, e);
         }
     }
 
@@ -189,11 +183,11 @@ namespace Microsoft.Xna.Framework.Graphics
         GraphicsDevice GraphicsDevice { get; }
     }
 
-    public enum PrimitiveType { TriangleList, TriangleStrip, LineList, LineStrip }
+    public enum PrimitiveType { TriangleStrip }
 
-    public enum CullMode { None, CullClockwiseFace, CullCounterClockwiseFace }
+    public enum CullMode { None }
 
-    public enum SpriteEffects { None, FlipHorizontally, FlipVertically }
+    public enum SpriteEffects { None }
 
     public class RasterizerState
     {
@@ -203,13 +197,11 @@ namespace Microsoft.Xna.Framework.Graphics
     public class BlendState
     {
         public static readonly BlendState AlphaBlend = new BlendState();
-        public static readonly BlendState Opaque = new BlendState();
     }
 
     public class DepthStencilState
     {
         public static readonly DepthStencilState Default = new DepthStencilState();
-        public static readonly DepthStencilState None = new DepthStencilState();
     }
 
     public struct VertexPositionTexture
@@ -223,30 +215,26 @@ namespace Microsoft.Xna.Framework.Graphics
     }
 
     /// <summary>
-    /// Draws nothing; counts the draw calls and primitives of the current and the last frame.
+    /// Draws nothing; counts the draw calls of the current and the last frame.
     /// </summary>
     public class GraphicsDevice
     {
         public static int LastFrameDrawCalls { get; private set; }
-        public static int LastFramePrimitives { get; private set; }
-        private static int drawCalls, primitives;
+        private static int drawCalls;
 
         public RasterizerState RasterizerState { get; set; }
         public BlendState BlendState { get; set; }
         public DepthStencilState DepthStencilState { get; set; }
-        public bool SharingMode { get; internal set; }
 
         internal static void NextFrame()
         {
             LastFrameDrawCalls = drawCalls;
-            LastFramePrimitives = primitives;
-            drawCalls = primitives = 0;
+            drawCalls = 0;
         }
 
-        internal static void Count(int primitiveCount)
+        internal static void Count()
         {
             drawCalls++;
-            primitives += primitiveCount;
         }
 
         public void DrawUserIndexedPrimitives<T>(PrimitiveType primitiveType, T[] vertexData, int vertexOffset, int numVertices,
@@ -254,20 +242,19 @@ namespace Microsoft.Xna.Framework.Graphics
         {
             if (vertexData == null || indexData == null) throw new ArgumentNullException("vertexData");
             if (primitiveCount <= 0) throw new ArgumentOutOfRangeException("primitiveCount");
-            Count(primitiveCount);
+            Count();
         }
     }
 
     public static class GraphicsDeviceExtensions
     {
-        public static void SetSharingMode(this GraphicsDevice device, bool enabled) { device.SharingMode = enabled; }
+        public static void SetSharingMode(this GraphicsDevice device, bool enabled) { }
     }
 
     public class EffectParameter
     {
-        public object Value { get; private set; }
-        public void SetValue(Texture2D value) { Value = value; }
-        public void SetValue(Matrix value) { Value = value; }
+        public void SetValue(Texture2D value) { }
+        public void SetValue(Matrix value) { }
     }
 
     public class EffectParameterCollection
@@ -317,12 +304,11 @@ namespace Microsoft.Xna.Framework.Graphics
         public bool TextureEnabled { get; set; }
     }
 
-    public class Texture2D : IDisposable
+    public class Texture2D
     {
         public Texture2D(GraphicsDevice device, int width, int height) { Width = width; Height = height; }
         public int Width { get; private set; }
         public int Height { get; private set; }
-        public void Dispose() { }
     }
 
     /// <summary>
@@ -333,26 +319,22 @@ namespace Microsoft.Xna.Framework.Graphics
     {
         public UIElementRenderer(UIElement element, int width, int height)
         {
-            Element = element;
             Texture = new Texture2D(null, width, height);
         }
 
-        public UIElement Element { get; private set; }
         public Texture2D Texture { get; private set; }
         public void Render() { }
         public void Dispose() { }
     }
 
     /// <summary>
-    /// Each Draw between Begin and End counts as one draw call of two triangles.
+    /// Each Draw between Begin and End counts as one draw call.
     /// </summary>
     public class SpriteBatch
     {
         private bool begun;
 
-        public SpriteBatch(GraphicsDevice device) { GraphicsDevice = device; }
-
-        public GraphicsDevice GraphicsDevice { get; private set; }
+        public SpriteBatch(GraphicsDevice device) { }
 
         public void Begin()
         {
@@ -377,7 +359,7 @@ namespace Microsoft.Xna.Framework.Graphics
         {
             if (!begun) throw new InvalidOperationException("Begin must be called before Draw.");
             if (texture == null) throw new ArgumentNullException("texture");
-            GraphicsDevice.Count(2);
+            GraphicsDevice.Count();
         }
     }
 }
@@ -399,11 +381,9 @@ namespace Microsoft.Xna.Framework.Content
 
         public ContentManager(IServiceProvider serviceProvider, string rootDirectory)
         {
-            ServiceProvider = serviceProvider;
             RootDirectory = rootDirectory;
         }
 
-        public IServiceProvider ServiceProvider { get; private set; }
         public string RootDirectory { get; set; }
 
         public T Load<T>(string assetName)
@@ -477,7 +457,7 @@ namespace Microsoft.Xna.Framework.Audio
     /// Prints "sound: play|stop NAME" on the phone when its state changes; a sound that is not
     /// looped stops by itself after its duration.
     /// </summary>
-    public class SoundEffectInstance : IDisposable
+    public class SoundEffectInstance
     {
         internal static readonly List<SoundEffectInstance> Playing = new List<SoundEffectInstance>();
         private readonly SoundEffect effect;
@@ -510,13 +490,6 @@ namespace Microsoft.Xna.Framework.Audio
             lock (Playing) Playing.Remove(this);
             Stubs.Phone.WriteLine("sound: stop " + effect.Name);
         }
-
-        public void Pause()
-        {
-            if (State == SoundState.Playing) State = SoundState.Paused;
-        }
-
-        public void Dispose() { Stop(); }
 
         internal static void StopFinished()
         {
@@ -566,13 +539,6 @@ namespace Microsoft.Xna.Framework.Media
             if (GameHasControl) Stubs.Phone.WriteLine("music: pause " + song.Name);
         }
 
-        public static void Resume()
-        {
-            if (State != MediaState.Paused) return;
-            State = MediaState.Playing;
-            if (GameHasControl) Stubs.Phone.WriteLine("music: play " + song.Name);
-        }
-
         public static void Stop()
         {
             if (!GameHasControl)
@@ -606,22 +572,13 @@ namespace Microsoft.Xna.Framework.Media
     }
 }
 
-namespace Microsoft.Xna.Framework.Input
-{
-    /// <summary>
-    /// The namespace the app imports; nothing of it is called.
-    /// </summary>
-    internal static class InputNamespace { }
-}
-
 namespace Microsoft.Xna.Framework.Input.Touch
 {
     public enum TouchLocationState { Invalid, Released, Pressed, Moved }
 
     public struct TouchLocation
     {
-        public TouchLocation(int id, TouchLocationState state, Vector2 position) { Id = id; State = state; Position = position; }
-        public int Id { get; private set; }
+        public TouchLocation(TouchLocationState state, Vector2 position) { State = state; Position = position; }
         public TouchLocationState State { get; private set; }
         public Vector2 Position { get; private set; }
     }
@@ -630,8 +587,6 @@ namespace Microsoft.Xna.Framework.Input.Touch
     {
         private readonly List<TouchLocation> touches;
         internal TouchCollection(List<TouchLocation> touches) { this.touches = touches; }
-        public int Count { get { return touches.Count; } }
-        public TouchLocation this[int i] { get { return touches[i]; } }
         public IEnumerator<TouchLocation> GetEnumerator() { return touches.GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return touches.GetEnumerator(); }
     }
@@ -648,7 +603,7 @@ namespace Microsoft.Xna.Framework.Input.Touch
         public static TouchCollection GetState()
         {
             List<TouchLocation> list = new List<TouchLocation>();
-            if (frameState != TouchLocationState.Invalid) list.Add(new TouchLocation(1, frameState, position));
+            if (frameState != TouchLocationState.Invalid) list.Add(new TouchLocation(frameState, position));
             return new TouchCollection(list);
         }
 

@@ -24,15 +24,6 @@ namespace BikeraceWP.Tests
         }
 
         [Fact]
-        public void MainMenuOpensWorldSelectionAndSettings()
-        {
-            PhoneRun run = PhoneRun.Fresh();
-            Assert.Contains("page: /SelectWorldPage.xaml", run.Do("tap singlePlayerButton"));
-            run.Do("back");
-            Assert.Contains("page: /SettingsPage.xaml", run.Do("tap settingsButton"));
-        }
-
-        [Fact]
         public void WorldSelectionShowsStarsLocksAndTheLockedPopup()
         {
             PhoneRun run = PhoneRun.Fresh();

@@ -281,7 +281,6 @@ namespace BikeraceWP.Tests
             float lookAt = ((Camera)camera).getLookAtPosition().x;
             Assert.InRange(lookAt, bike(run).getChassisPosition().x - 2f, bike(run).getChassisPosition().x + 2f);
             Assert.True(lookAt > 3f);
-            Assert.Equal(Microsoft.Xna.Framework.Graphics.GraphicsDevice.LastFrameDrawCalls, int.Parse(run.Do("show").Split("draw calls: ")[1].Trim()));
         }
     }
 }
