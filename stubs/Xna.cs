@@ -443,7 +443,7 @@ namespace Microsoft.Xna.Framework.Content
 
 namespace Microsoft.Xna.Framework.Audio
 {
-    public enum SoundState { Playing, Paused, Stopped }
+    public enum SoundState { Playing, Stopped }
 
     public class SoundEffect
     {
