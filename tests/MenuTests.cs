@@ -1,3 +1,5 @@
+using System.IO;
+using System.IO.IsolatedStorage;
 using System.Linq;
 using BikeraceWP.bikerace;
 using BikeraceWP.bikerace.Achievements;
@@ -212,7 +214,15 @@ namespace BikeraceWP.Tests
             data.unlockWorld(2);
             data.unlockBike(Bike.BikeType.GIRL);
             data.setSelectedBike(Bike.BikeType.GIRL);
-            data.setMusicVolume(30);
+            // A longer temp file left by an earlier failed save leaves nothing in the next one.
+            using (IsolatedStorageFile store = IsolatedStorageFile.GetUserStoreForApplication())
+            {
+                using (StreamWriter leftover = new StreamWriter(store.CreateFile("BikeRace.temp")))
+                    leftover.Write(new string('x', 100000));
+                data.setMusicVolume(30);
+                using (StreamReader saved = new StreamReader(store.OpenFile("BikeRace.dat", FileMode.Open)))
+                    Assert.DoesNotContain("xxxx", saved.ReadToEnd());
+            }
 
             data = PhoneRun.Restart().App.getData();
             Assert.Equal(2, data.getLevelNumStars(1, 1));

@@ -1302,7 +1302,7 @@ namespace BikeraceWP.bikerace {
 
             try
             {
-                using (IsolatedStorageFileStream isoStream = new IsolatedStorageFileStream(DATA_FILENAME_TEMP, FileMode.OpenOrCreate, isoFile))
+                using (IsolatedStorageFileStream isoStream = new IsolatedStorageFileStream(DATA_FILENAME_TEMP, FileMode.Create, isoFile))
                 {
                     JSONNETSerializationHelper.Serialize(isoStream, rootData);
                 }
@@ -1343,6 +1343,7 @@ namespace BikeraceWP.bikerace {
                     (Application.Current as App).getAnalytics().onDataSaveError(e);
                 }
             }
+            isoFile.Dispose();
         }
     }
 }

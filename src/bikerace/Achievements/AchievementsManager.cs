@@ -270,9 +270,8 @@ namespace BikeraceWP.bikerace.Achievements
 					list.Add( group.getSerializableData() );
 				}
 				
-				// OpenOrCreate does not truncate, so a shorter payload can leave trailing bytes
-				// from an earlier, longer temp file.
-				using(IsolatedStorageFileStream stream = new IsolatedStorageFileStream(FILE_PATH_TEMP, FileMode.OpenOrCreate, isolatedFile))
+				// Create truncates, so no trailing bytes of an earlier, longer temp file remain.
+				using(IsolatedStorageFileStream stream = new IsolatedStorageFileStream(FILE_PATH_TEMP, FileMode.Create, isolatedFile))
 				{
 					JSONNETSerializationHelper.Serialize(stream, list);
 				}
@@ -330,6 +329,7 @@ namespace BikeraceWP.bikerace.Achievements
 					( App.Current as App ).getAnalytics().onDataSaveError( e );
 				}
 			}
+			isolatedFile.Dispose();
 		}
 		
 		
