@@ -574,10 +574,13 @@ namespace BikeraceWP.bikerace
 		public void start()
 		{
 			this.state = MyGame.GameState.RUNNING;
-			// A new sensor is created on every start. Any start failure is swallowed, so the game
-			// keeps running without tilt.
-			this.accelSensor = new Microsoft.Devices.Sensors.Accelerometer();
-			this.accelSensor.ReadingChanged += new EventHandler<Microsoft.Devices.Sensors.AccelerometerReadingEventArgs>(this.AccelerometerReadingChanged);
+			// The sensor is created on the first start and started again on each later one. Any
+			// start failure is swallowed, so the game keeps running without tilt.
+			if (this.accelSensor == null)
+			{
+				this.accelSensor = new Microsoft.Devices.Sensors.Accelerometer();
+				this.accelSensor.ReadingChanged += new EventHandler<Microsoft.Devices.Sensors.AccelerometerReadingEventArgs>(this.AccelerometerReadingChanged);
+			}
 			try
 			{
 				this.accelSensor.Start();
@@ -757,9 +760,10 @@ namespace BikeraceWP.bikerace
 				}
 				// A timeout does not end the race directly. It crashes the bike, and the 0.5 s
 				// crash delay then ends it.
-				if (this.checkRaceTimeout())
+				if (!this.currentBike.hasCrashed() && this.checkRaceTimeout())
 				{
 					this.currentBike.setState(Bike.BikeState.CRASHED);
+					this.timeOfBikeCrash = this.runningTime;
 				}
 			}
 		}
@@ -879,9 +883,8 @@ namespace BikeraceWP.bikerace
 				}
 			}
 			float touchingTarget = (this.frontWheelTouchingGround || this.backWheelTouchingGround) ? 1f : 0f;
-			// This is an exponential approach toward 1 or 0 at rate 3 per second. It uses the last
-			// substep's dt, so the change per frame is small.
-			this.bikeTouchingGround += (touchingTarget - this.bikeTouchingGround) * 3f * iterationDt;
+			// This is an exponential approach toward 1 or 0 at rate 3 per second of frame time.
+			this.bikeTouchingGround += (touchingTarget - this.bikeTouchingGround) * 3f * timeSinceLastFrame;
 		}
 
 		private void updateCamera(float dt, Bike bike)
