@@ -238,6 +238,15 @@ namespace BikeraceWP.Tests
             Assert.Equal("TextBlock achievementDescription \"Race 100% wheely and get 3 stars\"", run.Shown("achievementDescription"));
             run.Do("wait 1100");
             Assert.Equal("TextBlock achievementDescription \"Do 2 front flips and get 3 stars\"", run.Shown("achievementDescription"));
+
+            // A banner due while another page is up is passed over, and later ones still show.
+            AchievementGroup girl = achievements.getAchievementGroup(AchievementsGroupsCatalog.BIKE_GIRL);
+            achievements.showAchievement(girl.getAchievements()[1]);
+            run.Do("back", "tap pauseMenuButton", "wait 3100");
+            run.App.getData().unlockLevel(1, 2);
+            run.Do("tap buttonLevel2");
+            achievements.showAchievement(girl.getAchievements()[0]);
+            Assert.Equal("TextBlock achievementDescription \"Get 12 stars\"", run.Shown("achievementDescription"));
         }
 
         [Fact]

@@ -84,7 +84,7 @@ namespace BikeraceWP.Components
             }
             set
             {
-                // The bikeType enum is set only here; an unknown string falls back to ACROBATIC.
+                // The bikeType enum is set only here; an unknown string falls back to REGULAR.
                 SetValue(BikeTypeProperty, value);
                 switch (value)
                 {
@@ -95,7 +95,7 @@ namespace BikeraceWP.Components
                         this.bikeType = Bike.BikeType.GIRL;
                         break; 
                     default:
-                        this.bikeType = Bike.BikeType.ACROBATIC;
+                        this.bikeType = Bike.BikeType.REGULAR;
                         break;
                 }
                 

@@ -76,9 +76,9 @@ namespace BikeraceWP.bikerace.Achievements
                 else //default
                 {
                     gamePage.bikeType = Bike.BikeType.REGULAR;
-
-                    gamePage.BikeImage.Source = new System.Windows.Media.Imaging.BitmapImage(new Uri("/Images/StorePage/shop_girl.png", UriKind.Relative)); ;
-                    gamePage.BikeImageAnimation.Source = new System.Windows.Media.Imaging.BitmapImage(new Uri("/Images/StorePage/shop_girl.png", UriKind.Relative)); ;
+                    gamePage.BikeName.Text = "Regular Bike";
+                    gamePage.BikeImage.Source = new System.Windows.Media.Imaging.BitmapImage(new Uri("/Images/StorePage/shop_principal.png", UriKind.Relative)); ;
+                    gamePage.BikeImageAnimation.Source = new System.Windows.Media.Imaging.BitmapImage(new Uri("/Images/StorePage/shop_principal.png", UriKind.Relative)); ;
                 }
 
                 gamePage.ShowUnlockAnimation();

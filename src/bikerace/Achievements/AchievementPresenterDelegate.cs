@@ -35,7 +35,11 @@ namespace BikeraceWP.bikerace.Achievements
                 gamePage.AchievementCompletedAnimation.Completed -= new EventHandler(onEndShow);
                 gamePage.AchievementCompletedAnimation.Completed += new EventHandler(onEndShow);
             }
-            catch (Exception ex) { }
+            catch (Exception ex)
+            {
+                // Not shown, so the listener is told at once, from the dispatcher, that it is done.
+                Deployment.Current.Dispatcher.BeginInvoke(() => onEndShow(this, EventArgs.Empty));
+            }
         }
 
         public void onEndShow(object sender, EventArgs e)
