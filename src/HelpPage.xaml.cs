@@ -32,8 +32,12 @@ namespace BikeraceWP
         {
             base.OnNavigatedFrom(e);
 
-            // Prevent the back button from "putting back" pages in the journal.
-            this.NavigationService.RemoveBackEntry();
+            // Prevent the back button from "putting back" pages in the journal; going back has
+            // already taken this page's entry.
+            if (e.NavigationMode != System.Windows.Navigation.NavigationMode.Back)
+            {
+                this.NavigationService.RemoveBackEntry();
+            }
         }
        
     }

@@ -54,7 +54,7 @@ namespace BikeraceWP
         /// <summary>
         /// Every level case follows one pattern: a locked level logs the attempt with true and
         /// leaves without navigating; otherwise it logs false, sets up the game, then falls through
-        /// to the game page.
+        /// to the game page, or to the help page for level 1 of world 1.
         /// </summary>
         private void level_Click(object sender, RoutedEventArgs e)
 		{
@@ -67,14 +67,15 @@ namespace BikeraceWP
                         (Application.Current as App).getAnalytics().onSelectedLevel((Application.Current as App).selectedWorld, 1, true);
                         return; 
                     }
-                    // Level 1 of world 1 also navigates to the help page, followed immediately by
-                    // the navigation to the game page below.
+                    (Application.Current as App).getAnalytics().onSelectedLevel((Application.Current as App).selectedWorld, 1, false);
+                    (Application.Current as App).game.initSinglePlayer((Application.Current as App).selectedWorld, 1);
+                    // Level 1 of world 1 opens the help page instead; its exit button goes on to
+                    // the game page.
                     if ((Application.Current as App).selectedWorld == 1)
                     {
                         NavigationService.Navigate(new Uri("/HelpPage.xaml", UriKind.Relative));
+                        return;
                     }
-                    (Application.Current as App).getAnalytics().onSelectedLevel((Application.Current as App).selectedWorld, 1, false);
-                    (Application.Current as App).game.initSinglePlayer((Application.Current as App).selectedWorld, 1);
                     break;
                 case "buttonLevel2":
                     if (gameData.checkLevelLocked((Application.Current as App).selectedWorld, 2))

@@ -121,7 +121,7 @@ namespace Microsoft.Phone.Controls
                 if (current != null)
                 {
                     if (mode == NavigationMode.New) backStack.Add(new JournalEntry(CurrentSource, current));
-                    current.NavigatedFrom(new NavigationEventArgs());
+                    current.NavigatedFrom(new NavigationEventArgs { NavigationMode = mode });
                 }
                 if (page == null) page = createPage(source);
             }

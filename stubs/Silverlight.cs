@@ -504,6 +504,7 @@ namespace System.Windows.Navigation
 
     public class NavigationEventArgs : EventArgs
     {
+        public NavigationMode NavigationMode { get; internal set; }
     }
 
     public delegate void NavigatedEventHandler(object sender, NavigationEventArgs e);
