@@ -123,6 +123,7 @@ namespace BikeraceWP
 	    /// <summary>
 	    /// Each tick both steps the game and draws it. The UI is rendered to a texture first and
 	    /// drawn as the background, so the game's primitives appear on top of the XAML controls.
+	    /// The sprite batch draws immediately, not at End, so it does not paint over the game.
 	    /// </summary>
 	    private void OnUpdate(object sender, GameTimerEventArgs e)
 	    { 
@@ -132,10 +133,10 @@ namespace BikeraceWP
             elementRenderer.Render();
 
             // Draw the texture containing the UIElement
-            (Application.Current as App).spriteBatch.Begin();
+            (Application.Current as App).spriteBatch.Begin(SpriteSortMode.Immediate, BlendState.AlphaBlend);
 		    (Application.Current as App).spriteBatch.Draw(elementRenderer.Texture, Vector2.Zero, Color.White);
-            // This must come after Begin and before the game draws, so primitives are drawn with
-            // the state the sprite batch has just set.
+            // This must come after the UI is drawn and before the game draws, so primitives are
+            // drawn with their own states rather than the ones the sprite batch has just set.
             BikeraceWP.engine.scene.GraphicsDeviceManager.SetupToDrawPrimitives();
             (Application.Current as App).game.draw(e.ElapsedTime.Milliseconds);
             (Application.Current as App).spriteBatch.End();

@@ -189,6 +189,8 @@ namespace Microsoft.Xna.Framework.Graphics
 
     public enum SpriteEffects { None }
 
+    public enum SpriteSortMode { Immediate }
+
     public class RasterizerState
     {
         public CullMode CullMode { get; set; }
@@ -341,6 +343,8 @@ namespace Microsoft.Xna.Framework.Graphics
             if (begun) throw new InvalidOperationException("Begin cannot be called again until End has been called.");
             begun = true;
         }
+
+        public void Begin(SpriteSortMode sortMode, BlendState blendState) { Begin(); }
 
         public void End()
         {

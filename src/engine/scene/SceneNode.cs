@@ -147,15 +147,16 @@ namespace BikeraceWP.engine.scene
                 // Tile count is the node width over tileHeight, rounded up, so a partial tile
                 // still gets drawn.
                 int numTiles = (int)Math.Ceiling(size.x / tileHeight);
+                float startX = position.x;
 
                 for (int i = 0; i < numTiles; i++)
                 {
                     GraphicsDeviceManager.draw(camera, this, (Application.Current as App).texture, fixedBackground, periodicBackground);
-                    // Shifts the shared position once per tile and never restores it, so the
-                    // offset carries over to later draws and into any vector passed to
-                    // setPosition.
+                    // Shifts the shared position once per tile; it is restored after the last
+                    // tile.
                     position.x += 5.73f;
                 }
+                position.x = startX;
 
             }
             else
