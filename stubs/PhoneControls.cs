@@ -210,7 +210,7 @@ namespace Microsoft.Phone.Info
         public static string DeviceManufacturer { get { return "Stand-in"; } }
         public static string DeviceFirmwareVersion { get { return "0.0"; } }
         public static string DeviceHardwareVersion { get { return "0.0"; } }
-        public static long ApplicationPeakMemoryUsage { get { return System.Diagnostics.Process.GetCurrentProcess().PeakWorkingSet64; } }
+        public static long ApplicationCurrentMemoryUsage { get { return System.Diagnostics.Process.GetCurrentProcess().WorkingSet64; } }
         public static long ApplicationMemoryUsageLimit { get { return GC.GetGCMemoryInfo().TotalAvailableMemoryBytes; } }
     }
 }

@@ -431,8 +431,8 @@ namespace BikeraceWP.bikerace {
             Dictionary<String, String> parameters = new Dictionary<String, String>();
             // DeviceStatus reports memory in bytes, so dividing by 1024 logs kilobytes. Integer
             // division truncates, for example 94371840 bytes gives 92160.
-            parameters[PARAM_MEMORY_MAX] = (DeviceStatus.ApplicationPeakMemoryUsage / 1024).ToString();
-            parameters[PARAM_MEMORY_FREE] = (DeviceStatus.ApplicationMemoryUsageLimit / 1024).ToString();
+            parameters[PARAM_MEMORY_MAX] = (DeviceStatus.ApplicationMemoryUsageLimit / 1024).ToString();
+            parameters[PARAM_MEMORY_FREE] = ((DeviceStatus.ApplicationMemoryUsageLimit - DeviceStatus.ApplicationCurrentMemoryUsage) / 1024).ToString();
             parameters[PARAM_DEVICE_MODEL] = DeviceStatus.DeviceName;
             parameters[PARAM_DEVICE_MANUFACTURER] = DeviceStatus.DeviceManufacturer;
             parameters[PARAM_DEVICE_FIRMWARE_VERSION] = DeviceStatus.DeviceFirmwareVersion;

@@ -59,7 +59,7 @@ namespace BikeraceWP.bikerace
         private static float SOUND_WHEEL_SPEED_DEACCELERATING_THRESHOLD = 2.8f; //2.8
 
         private float currentSoundFxTime;
-        private float impactSoundFxLastStartTime;
+        private DateTime impactSoundFxLastStartTime;
 
         private Dictionary<AudioEnum, AudioType> audioTypes = new Dictionary<AudioEnum, AudioType>();
         private Dictionary<AudioEnum, int> soundsIDs = new Dictionary<AudioEnum, int>();
@@ -71,7 +71,8 @@ namespace BikeraceWP.bikerace
         private Song menuMusic = null;
         /// <summary>
         /// Holds the engine clip last started by playEngineSoundFx and guards against restarting
-        /// it. It starts at MENU, the default enum value, so the first call always starts a clip.
+        /// it. It starts at MENU, the default enum value, so the first call always starts a clip;
+        /// stopAllSoundFx sets it back to MENU, so the next call starts the clip again.
         /// </summary>
         private AudioEnum currentlyPlaying;
 
@@ -143,6 +144,7 @@ namespace BikeraceWP.bikerace
                 soundPoolIntances[AudioEnum.FALL_IMPACT].Stop();
                 soundPoolIntances[AudioEnum.EXPLOSION].Stop();
                 soundPoolIntances[AudioEnum.WIN].Stop();
+                currentlyPlaying = AudioEnum.MENU;
             }
         }
 
@@ -373,15 +375,14 @@ namespace BikeraceWP.bikerace
                 // bike is touching the ground.
                 if (collisionForce >= SOUND_IMPACT_FORCE_THRESHOLD && bikeTouchingGround < 0.6f)
                 {
-                    // durations is in seconds and the clock below is in milliseconds, so the value
+                    // durations is in seconds and the gap below is in milliseconds, so the value
                     // is scaled here. A 0.8 s clip gives a gap of 800 ms.
                     float fall_impactTime = durations[AudioEnum.FALL_IMPACT] * 1000f;
-                    // This is milliseconds since local midnight, used only to compare with the
-                    // last start time.
-                    float now = (float)DateTime.Now.TimeOfDay.TotalMilliseconds;
+                    // The clock time, used only to compare with the last start time.
+                    DateTime now = DateTime.UtcNow;
 
                     //se ele ainda esta em alguma fase de impacto
-                    if (now > impactSoundFxLastStartTime + fall_impactTime)
+                    if (now > impactSoundFxLastStartTime.AddMilliseconds(fall_impactTime))
                     {
                         impactSoundFxLastStartTime = now;
 
@@ -522,6 +523,9 @@ namespace BikeraceWP.bikerace
                     soundPool[AudioEnum.WIN] = ((App)Application.Current).Content.Load<SoundEffect>("Sounds/win");
 
                     //instances
+                    // A reload replaces them, so the old ones are stopped first.
+                    foreach (SoundEffectInstance oldInstance in soundPoolIntances.Values) oldInstance.Stop();
+                    currentlyPlaying = AudioEnum.MENU;
                     soundPoolIntances[AudioEnum.BIKE_ENGINE_HI] = soundPool[AudioEnum.BIKE_ENGINE_HI].CreateInstance();
                     soundPoolIntances[AudioEnum.BIKE_ENGINE_HI_MEDIUM] = soundPool[AudioEnum.BIKE_ENGINE_HI_MEDIUM].CreateInstance();
                     soundPoolIntances[AudioEnum.BIKE_ENGINE_LOW] = soundPool[AudioEnum.BIKE_ENGINE_LOW].CreateInstance();

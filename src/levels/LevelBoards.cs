@@ -117,10 +117,10 @@ namespace BikeraceWP.levels
                 {
                     bikerace.Board board = boardsToGroup.getBoard(i);
                     // Slice ends are inclusive, so a v1.x on a boundary goes to the lower slice;
-                    // the flag stops it being added twice. Only v1 decides the slice, so a board
-                    // can reach past its group's range, but the group's own area grows to cover
-                    // both points.
-                    if (addedBoards[i] == false && board.v1.x >= min && board.v1.x <= max)
+                    // the flag stops it being added twice. The last slice reaches the area's right
+                    // edge whatever the rounding. Only v1 decides the slice, so a board can reach
+                    // past its group's range, but the group's own area grows to cover both points.
+                    if (addedBoards[i] == false && board.v1.x >= min && (board.v1.x <= max || j == MAX_BOARDS_PER_GROUP - 1))
                     {
                         group.addBoard(board);
                         addedBoards[i] = true;

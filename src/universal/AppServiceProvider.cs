@@ -35,9 +35,10 @@ namespace BikeraceWP.universal
 		{
 			if (serviceType == null)
 				throw new ArgumentNullException("serviceType");
-			// The indexer throws KeyNotFoundException for an unregistered type instead of
-			// returning null.
-			return services[serviceType];
+			// An unregistered type gives null, as IServiceProvider asks.
+			object service;
+			services.TryGetValue(serviceType, out service);
+			return service;
 		}
 
 		public void RemoveService(Type serviceType)
