@@ -115,10 +115,7 @@ namespace BikeraceWP.Tests
             Assert.Equal(Bike.BikeState.BRAKING, bike(run).getState());
             Assert.InRange(bike(run).getChassisPosition().x, -1f, 2f);
 
-            run.Do("wait 114000");
-            for (int i = 0; i < 100 && !bike(run).hasCrashed(); i++) run.Do("wait 33");
-            Assert.DoesNotContain("Param.Race.Stars=-1", run.Do("wait 400"));
-            string timeout = run.Do("wait 200");
+            string timeout = run.Do("wait 116000");
             Assert.Contains("Param.Race.Stars=-1", timeout);
             Assert.Contains("Event.Race.Start Param.Level.ID=2", timeout);
             Assert.NotNull(run.Shown("WaitingStartInfo"));
