@@ -12,7 +12,7 @@ namespace BikeraceWP.bikerace.Achievements
         /// <summary>
         /// How many dependency groups may still be open when a group becomes active.
         /// </summary>
-        private static int MAX_PENDING_ACHIEVEMENT = 2;
+        private static int MAX_PENDING_DEPENDENCIES = 2;
 
         private volatile List<Achievement> achievementList;
         private volatile List<AchievementGroup> dependencyList;
@@ -103,7 +103,7 @@ namespace BikeraceWP.bikerace.Achievements
         {
             // With subtractMaxPending, the allowance of 2 is taken off first. With 5 dependencies
             // and 1 completed, the result is 5 - 2 - 1 = 2.
-            int needToComplete = dependencyList.Count - (subtractMaxPending ? AchievementGroup.MAX_PENDING_ACHIEVEMENT : 0);
+            int needToComplete = dependencyList.Count - (subtractMaxPending ? AchievementGroup.MAX_PENDING_DEPENDENCIES : 0);
 
             foreach (AchievementGroup g in this.dependencyList)
             {
@@ -143,7 +143,7 @@ namespace BikeraceWP.bikerace.Achievements
         {
             if (!data.isActive)
             {
-                if (countDependenciesGroupsToBeCompleted(false) <= AchievementGroup.MAX_PENDING_ACHIEVEMENT)
+                if (countDependenciesGroupsToBeCompleted(false) <= AchievementGroup.MAX_PENDING_DEPENDENCIES)
                 {
                     data.isActive = true;
                 }
@@ -175,9 +175,10 @@ namespace BikeraceWP.bikerace.Achievements
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public void setActive(bool a)
+        public void setActive(bool active)
         {
-            data.isActive = a;
+            data.isActive = active;
+
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]

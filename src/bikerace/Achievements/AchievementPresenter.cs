@@ -53,10 +53,10 @@ namespace BikeraceWP.bikerace.Achievements
             else
             {
                 this.isShowingAchievement = true;
-                Achievement showingAchievement = a;
                 if (this.myDelegate != null)
                 {
-                    this.myDelegate.show(showingAchievement, this);
+                    this.myDelegate.show(a, this);
+
                 }
             }
         }

@@ -13,13 +13,13 @@ namespace BikeraceWP.bikerace.Achievements
     class AchievementPresenterDelegate : IAchievementPresenterDelegate
     {
         private IAchievementPresenterListener listener;
-        private Achievement a;
+        private Achievement shownAchievement;
 
         public AchievementPresenterDelegate() { }
 
         public void show(Achievement a, IAchievementPresenterListener listener)
         {
-            this.a = a;
+            this.shownAchievement = a;
             this.listener = listener;
 
             try
@@ -45,9 +45,10 @@ namespace BikeraceWP.bikerace.Achievements
         public void onEndShow(object sender, EventArgs e)
         {
             // Reports the achievement stored by the latest show call.
-            if (this.listener != null && this.a != null)
+            if (this.listener != null && this.shownAchievement != null)
             {
-                listener.onFinishedPresent(this.a);
+                listener.onFinishedPresent(this.shownAchievement);
+
             }
         }
     }

@@ -68,7 +68,7 @@ namespace BikeraceWP.bikerace.Achievements
 			{
 				throw new ArgumentNullException( "Id cannot be null!" );
 			}
-			List<Achievement> modifiedAchievements = new List<Achievement>();
+			List<Achievement> pendingAchievements = new List<Achievement>();
 			
 			Achievement achievement;
 			foreach( AchievementGroup group in achievementGroupsList )
@@ -79,13 +79,13 @@ namespace BikeraceWP.bikerace.Achievements
 					achievement = group.getAchievement( id ); //get achievement in specified Id
 				    if( achievement != null && !achievement.isCompleted() )
 				    {
-						modifiedAchievements.Add( achievement ); // + if it isn't completed
+						pendingAchievements.Add( achievement ); // + if it isn't completed
 						
 				     }
 				}
 			}
 			
-			return modifiedAchievements;
+			return pendingAchievements;
 		}
 		
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -183,21 +183,21 @@ namespace BikeraceWP.bikerace.Achievements
 			
 			// Arguments follow the Achievement constructor; here the target value is 12, and the
 			// text fills {0} with it.
-			Achievement achieveBoundGools = new Achievement( AchievementsCatalog.GET_STARS, false, 12, 0, "Get {0} stars", "Get {0} stars", true, this );
-			Achievement achieveBackFlipBound = new Achievement( AchievementsCatalog.TRICK_BACK_FLIP, false, 1, 0, "Do a back flip and get 3 stars", "Do a back flip and get 3 stars", true, this );
+			Achievement achieveGetStars = new Achievement( AchievementsCatalog.GET_STARS, false, 12, 0, "Get {0} stars", "Get {0} stars", true, this );
+			Achievement achieveOneBackFlip = new Achievement( AchievementsCatalog.TRICK_BACK_FLIP, false, 1, 0, "Do a back flip and get 3 stars", "Do a back flip and get 3 stars", true, this );
 			
 			AchievementGroup groupGirl = new AchievementGroup( AchievementsGroupsCatalog.BIKE_GIRL );
-			groupGirl.addAchievement( achieveBoundGools );
-			groupGirl.addAchievement( achieveBackFlipBound );			
+			groupGirl.addAchievement( achieveGetStars );
+			groupGirl.addAchievement( achieveOneBackFlip );			
 			achievementGroupsList.Add( groupGirl );
 			
 			
 			
-			Achievement achieveWheely1 = new Achievement( AchievementsCatalog.TRICK_WHEELY, false, 1, 0, "Race 100% wheely and get 3 stars", "Race 100% wheely and get 3 stars", true, this );
+			Achievement achieveWheely = new Achievement( AchievementsCatalog.TRICK_WHEELY, false, 1, 0, "Race 100% wheely and get 3 stars", "Race 100% wheely and get 3 stars", true, this );
 			Achievement achieveFrontFlip = new Achievement( AchievementsCatalog.TRICK_FRONT_FLIP, false, 2, 0, "Do {0} front flips and get 3 stars", "Do {0} front flips and get 3 stars", true, this );
 			Achievement achieveBackFlip = new Achievement( AchievementsCatalog.TRICK_BACK_FLIP, false, 4, 0, "Do {0} back flips and get 3 stars", "Do {0} back flips and get 3 stars", true, this );				
 			AchievementGroup groupAcrobat = new AchievementGroup( AchievementsGroupsCatalog.BIKE_ACROBATIC );
-			groupAcrobat.addAchievement( achieveWheely1 );
+			groupAcrobat.addAchievement( achieveWheely );
 			groupAcrobat.addAchievement( achieveFrontFlip );
 			groupAcrobat.addAchievement( achieveBackFlip );
 			
@@ -218,15 +218,12 @@ namespace BikeraceWP.bikerace.Achievements
 		void IAchievementMediator.hasFinishedAchievement( Achievement a )
 		{
 			bool shouldShowCompleteAlertIndividualy = true;
-			AchievementGroup completedGroup;
 			foreach( AchievementGroup group in achievementGroupsList )
 			{ //check if has complete groups
 				// Only the first group that has just completed is reported; the loop breaks after
 				// it.
 				if( group.hasJustCompleted() )
 				{
-					completedGroup = group;
-					 
 					// When a delegate is set, the group alert replaces the single achievement
 					// alert; with no delegate, the achievement is shown on its own.
 					if( completedDelegate != null )
@@ -235,7 +232,8 @@ namespace BikeraceWP.bikerace.Achievements
 						
 						if( completedDelegate != null )
 						{ //has complete groups 
-							completedDelegate.hasCompletedAchievementGroup( completedGroup );
+							completedDelegate.hasCompletedAchievementGroup( group );
+
 						}
 					}
 					
