@@ -20,9 +20,8 @@ namespace BikeraceWP.engine.graphics
 
         public Vector2 getScreenSize()
         {
-            Vector2 m_ret = new Vector2(screen_width, screen_height);
+            return new Vector2(screen_width, screen_height);
 
-            return m_ret;
         }
 
         /// <summary>
@@ -32,11 +31,11 @@ namespace BikeraceWP.engine.graphics
         /// </summary>
         public Vector2 project(Vector2D position, Camera camera, float scaleFactor)
         {
-            Vector2 m_ret = new Vector2(screen_width / 2, screen_height / 2);
-            m_ret.X += scaleFactor * screen_height / 2 * (position.x - camera.getLookAtPosition().x);
-            m_ret.Y -= scaleFactor * screen_height / 2 * (position.y - camera.getLookAtPosition().y);
+            Vector2 pixelPosition = new Vector2(screen_width / 2, screen_height / 2);
+            pixelPosition.X += scaleFactor * screen_height / 2 * (position.x - camera.getLookAtPosition().x);
+            pixelPosition.Y -= scaleFactor * screen_height / 2 * (position.y - camera.getLookAtPosition().y);
 
-            return m_ret;
+            return pixelPosition;
         }
 
         /// <summary>
@@ -45,12 +44,12 @@ namespace BikeraceWP.engine.graphics
         /// </summary>
         public Vector2 project2(Vector2D position, Camera camera, float scaleFactor, Vector2D offset)
         {
-            Vector2 m_ret = new Vector2(screen_width / 2, screen_height / 2);
+            Vector2 pixelPosition = new Vector2(screen_width / 2, screen_height / 2);
 
-            m_ret.X += (scaleFactor * screen_height / 2 * position.x - offset.x);
-            m_ret.Y -= (scaleFactor * screen_height / 2 * position.y + offset.y);
+            pixelPosition.X += (scaleFactor * screen_height / 2 * position.x - offset.x);
+            pixelPosition.Y -= (scaleFactor * screen_height / 2 * position.y + offset.y);
 
-            return m_ret;
+            return pixelPosition;
         }
     }
 }

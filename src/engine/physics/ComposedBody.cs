@@ -14,7 +14,7 @@ namespace BikeraceWP.engine.physics
         protected Vector2D cmPos = new Vector2D();
         protected Vector2D cmVel = new Vector2D();
         protected float cmInertia;
-        protected float deltaAngularMomentum;
+        protected float angularMomentum;
         protected Dictionary<Body, Vector2D> cmParts = new Dictionary<Body, Vector2D>();
         protected Vector2D auxVector = new Vector2D();
 
@@ -67,7 +67,7 @@ namespace BikeraceWP.engine.physics
 
 
             this.cmInertia = 0.0f;
-            this.deltaAngularMomentum = 0.0f;
+            this.angularMomentum = 0.0f;
 
             for (int i = 0; i < n; i++)
             {
@@ -81,11 +81,11 @@ namespace BikeraceWP.engine.physics
                 this.cmInertia += rcm.scalar(rcm) * b.mass;
 
                 // L = r x p
-                this.deltaAngularMomentum += b.position.cross(b.velocity) * b.mass;
+                this.angularMomentum += b.position.cross(b.velocity) * b.mass;
             }
             // Subtracting the centre's own r x p turns the origin-based momentum into momentum
             // about the centre of mass.
-            this.deltaAngularMomentum -= this.cmPos.cross(this.cmVel) * mTotal;
+            this.angularMomentum -= this.cmPos.cross(this.cmVel) * mTotal;
 
         }
 
@@ -99,12 +99,11 @@ namespace BikeraceWP.engine.physics
             this.calculateCenterOfMass();
 
             // dL = (L_target - L) * Kfilter * dt
-            float dL = (targetAngularMomentum - this.deltaAngularMomentum) * kFilter * dt;
+            float dL = (targetAngularMomentum - this.angularMomentum) * kFilter * dt;
 
             // dAlpha = dL / Inertia
-            float dAlpha = dL / this.cmInertia;
+            return dL / this.cmInertia;
 
-            return dAlpha;
         }
 
         public void rotate_useDeltaAlpha(float dAlpha)

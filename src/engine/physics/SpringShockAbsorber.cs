@@ -32,7 +32,7 @@ namespace BikeraceWP.engine.physics
             this.distEquilibrium = distEquilibrium;
         }
 
-        private Vector2D calulateForce(Body b1, Body b2)
+        private Vector2D calculateForce(Body b1, Body b2)
         {
             // Calculate displacement from equilibrium
             this.auxDeltaPos.set(b2.position).sub(b1.position);
@@ -63,7 +63,7 @@ namespace BikeraceWP.engine.physics
         {
 
             // Apply the equal but opposite force
-            this.auxForce.set(this.calulateForce(b1, b2));
+            this.auxForce.set(this.calculateForce(b1, b2));
             // Force acts on b2 and its negation on b1. The reported magnitude is the same either
             // way.
             b2.applyForce(this.auxForce, dt);
@@ -77,7 +77,7 @@ namespace BikeraceWP.engine.physics
         public float apply(Body mobileBody, Body fixedBody, Vector2D fixedBodyNormal, float dt)
         {
             // Calculate Spring Forces
-            this.auxForce.set(this.calulateForce(mobileBody, fixedBody));
+            this.auxForce.set(this.calculateForce(mobileBody, fixedBody));
 
             // Force module
             float forceModule = this.auxForce.magnitude();
