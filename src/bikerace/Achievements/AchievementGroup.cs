@@ -178,7 +178,6 @@ namespace BikeraceWP.bikerace.Achievements
         public void setActive(bool active)
         {
             data.isActive = active;
-
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]

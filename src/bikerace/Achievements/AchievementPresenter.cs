@@ -56,7 +56,6 @@ namespace BikeraceWP.bikerace.Achievements
                 if (this.myDelegate != null)
                 {
                     this.myDelegate.show(a, this);
-
                 }
             }
         }

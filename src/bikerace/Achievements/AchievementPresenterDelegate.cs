@@ -48,7 +48,6 @@ namespace BikeraceWP.bikerace.Achievements
             if (this.listener != null && this.shownAchievement != null)
             {
                 listener.onFinishedPresent(this.shownAchievement);
-
             }
         }
     }

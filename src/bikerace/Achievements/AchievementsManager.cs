@@ -233,7 +233,6 @@ namespace BikeraceWP.bikerace.Achievements
 						if( completedDelegate != null )
 						{ //has complete groups 
 							completedDelegate.hasCompletedAchievementGroup( group );
-
 						}
 					}
 					
