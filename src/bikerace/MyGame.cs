@@ -52,7 +52,7 @@ namespace BikeraceWP.bikerace
 		/// </summary>
 		private class GameBehaviourSinglePlayer : MyGame.IGameBehaviour
 		{
-			private const int NUM_TRIES_BEFORE_ADIVISING_SKIP = 5;
+			private const int NUM_TRIES_BEFORE_ADVISING_SKIP = 5;
 
 			private MyGame gameRef;
 
@@ -104,7 +104,7 @@ namespace BikeraceWP.bikerace
 				{
 					// The page call is wrapped so that if the root content is not a GamePage, the
 					// rest of the finish logic still runs.
-					GamePage gamePage = ((PhoneApplicationFrame)((App)Application.Current).RootFrame).Content as GamePage;
+					GamePage gamePage = ((App)Application.Current).RootFrame.Content as GamePage;
 					gamePage.onFinishLine(numStars, this.gameRef.runningTime, 0f, this.gameRef.currentLevel.checkNextStarTime(this.gameRef.runningTime));
 				}
 				catch (Exception)
@@ -113,7 +113,7 @@ namespace BikeraceWP.bikerace
 				AchievementsManager achievements = AchievementsManager.getInstance();
 				// Trick achievements are only recorded on a three-star run. This level (one-based
 				// world 1, level 6) never feeds the back-flip count.
-				if (numStars >= 3)
+				if (numStars >= Level.STARS_PER_LEVEL)
 				{
 					if (this.gameRef.getCurrentWorldID() != 1 || this.gameRef.getCurrentLevelID() != 6)
 					{
@@ -154,7 +154,7 @@ namespace BikeraceWP.bikerace
 				this.unlockNextLevel();
 				try
 				{
-					GamePage gamePage = ((PhoneApplicationFrame)((App)Application.Current).RootFrame).Content as GamePage;
+					GamePage gamePage = ((App)Application.Current).RootFrame.Content as GamePage;
 					gamePage.onStartLevel();
 				}
 				catch (Exception)
@@ -170,7 +170,7 @@ namespace BikeraceWP.bikerace
 				// Levels are zero-based 0..7 within a world. After level 7 this returns false and
 				// does not advance to the next world.
 				int nextLevelID = this.gameRef.currentLevelID + 1;
-				if (nextLevelID < 8)
+				if (nextLevelID < World.LEVELS_PER_WORLD)
 				{
 					this.gameRef.LoadLevelTask(this.gameRef.currentWorldID, nextLevelID, false);
 					return true;
@@ -260,7 +260,7 @@ namespace BikeraceWP.bikerace
 			{
 				int nextLevel = this.gameRef.currentLevelID + 1;
 				int nextWorld = this.gameRef.currentWorldID;
-				if (nextLevel >= 8)
+				if (nextLevel >= World.LEVELS_PER_WORLD)
 				{
 					nextLevel = 0;
 					nextWorld++;
@@ -312,7 +312,7 @@ namespace BikeraceWP.bikerace
 				// with the accumulated value at 6.2 and a reading of 0.1, the delta is -6.1, which
 				// rounds to -1 turn. The value therefore becomes 6.2 + 0.183 = 6.383.
 				float angleDelta = bike.getAngleRadians() - this.acumulatedRotation;
-				this.acumulatedRotation += angleDelta - (float)Math.Round((double)(angleDelta / MyGame.AchievementsTricksInstrumentation.PI2)) * MyGame.AchievementsTricksInstrumentation.PI2;
+				this.acumulatedRotation += angleDelta - (float)Math.Round(angleDelta / MyGame.AchievementsTricksInstrumentation.PI2) * MyGame.AchievementsTricksInstrumentation.PI2;
 				// A net +2π counts as one back flip and -2π as one front flip. Subtracting one
 				// turn keeps any remainder toward the next flip.
 				if (this.acumulatedRotation > MyGame.AchievementsTricksInstrumentation.PI2)
@@ -435,13 +435,13 @@ namespace BikeraceWP.bikerace
 
 		private MyGame.GameState state = MyGame.GameState.WAITING_START;
 
-		private int currentWorldID = -1;
+		private int currentWorldID = INVALID_CURRENT_WORLD_ID;
 
-		private int previousWorldID = -2;
+		private int previousWorldID = INVALID_PREVIOUS_WORLD_ID;
 
-		private int currentLevelID = -1;
+		private int currentLevelID = INVALID_CURRENT_LEVEL_ID;
 
-		private int previousLevelID = -2;
+		private int previousLevelID = INVALID_PREVIOUS_LEVEL_ID;
 
 		private GameSceneDirector sceneDirector = new GameSceneDirector();
 
@@ -547,11 +547,11 @@ namespace BikeraceWP.bikerace
 		private void checkValidWorldAndLevel(int world, int level)
 		{
 			// This accepts one-based IDs: worlds 1..6 and levels 1..8.
-			if (world <= 0 || world > 6)
+			if (world <= 0 || world > WorldFactory.NUM_WORLDS)
 			{
 				throw new ArgumentOutOfRangeException("Invalid world value: " + world);
 			}
-			if (level <= 0 || level > 8)
+			if (level <= 0 || level > World.LEVELS_PER_WORLD)
 			{
 				throw new ArgumentOutOfRangeException("Invalid level value: " + level);
 			}
@@ -597,7 +597,7 @@ namespace BikeraceWP.bikerace
 			try
 			{
 				// The page notification is best-effort, the same as elsewhere.
-				GamePage gamePage = ((PhoneApplicationFrame)((App)Application.Current).RootFrame).Content as GamePage;
+				GamePage gamePage = ((App)Application.Current).RootFrame.Content as GamePage;
 				gamePage.onStartRunning();
 			}
 			catch (Exception)
@@ -648,7 +648,7 @@ namespace BikeraceWP.bikerace
 		private bool checkRaceTimeout()
 		{
 			// This matches RACE_TIME_MAX, 120 seconds of running time.
-			return this.runningTime > 120f;
+			return this.runningTime > RACE_TIME_MAX;
 		}
 
 		private void initLoadLevel(int world, int level)
@@ -722,7 +722,7 @@ namespace BikeraceWP.bikerace
 			{
 				return;
 			}
-			float timeSinceLastFrame = (float)elapsedTimeMilli / 1000f;
+			float timeSinceLastFrame = elapsedTimeMilli / 1000f;
 			// The frame time is capped at 50 ms, so a stall does not produce one huge step.
 			if (timeSinceLastFrame > 0.05f)
 			{
@@ -737,7 +737,7 @@ namespace BikeraceWP.bikerace
 				{
 					// The crash keeps simulating for TIME_RUN_AFTER_CRASH (0.5 s) before the race
 					// counts as lost. During this time, input no longer reaches the bike.
-					if (this.runningTime - this.timeOfBikeCrash > 0.5f)
+					if (this.runningTime - this.timeOfBikeCrash > TIME_RUN_AFTER_CRASH)
 					{
 						this.gameBehaviour.endRaceLostBehaviour();
 						return;
@@ -770,7 +770,7 @@ namespace BikeraceWP.bikerace
 
 		public void draw(int elapsedTimeMilli)
 		{
-			float timeSinceLastFrame = (float)elapsedTimeMilli / 1000f;
+			float timeSinceLastFrame = elapsedTimeMilli / 1000f;
 			if (timeSinceLastFrame > 0.05f)
 			{
 				timeSinceLastFrame = 0.05f;
@@ -789,7 +789,7 @@ namespace BikeraceWP.bikerace
 			}
 			// The left half of the screen brakes, and the right half accelerates. Exactly half
 			// counts as brake.
-			if ((double)(this.currentTouchPoint.X / this.sceneDirector.getScreenSize().X) <= 0.5)
+			if (this.currentTouchPoint.X / this.sceneDirector.getScreenSize().X <= 0.5)
 			{
 				this.inputBasedBikeState = Bike.BikeState.BRAKING;
 				return;
@@ -801,8 +801,8 @@ namespace BikeraceWP.bikerace
 		{
 			// The frame is split into equal substeps of at most 0.003 s. For example, 0.05 s gives
 			// 16 + 1 = 17 steps of about 0.00294 s. A frame of 0 still runs one step with dt 0.
-			int numIterations = (int)(timeSinceLastFrame / 0.003f) + 1;
-			float iterationDt = timeSinceLastFrame / (float)numIterations;
+			int numIterations = (int)(timeSinceLastFrame / PHYSICS_ITERATION_MAX_DT) + 1;
+			float iterationDt = timeSinceLastFrame / numIterations;
 			this.backWheelTouchingGround = false;
 			this.frontWheelTouchingGround = false;
 			Board board = null;
@@ -884,7 +884,7 @@ namespace BikeraceWP.bikerace
 			}
 			float touchingTarget = (this.frontWheelTouchingGround || this.backWheelTouchingGround) ? 1f : 0f;
 			// This is an exponential approach toward 1 or 0 at rate 3 per second of frame time.
-			this.bikeTouchingGround += (touchingTarget - this.bikeTouchingGround) * 3f * timeSinceLastFrame;
+			this.bikeTouchingGround += (touchingTarget - this.bikeTouchingGround) * TOUCHING_GROUND_FILTER_K * timeSinceLastFrame;
 		}
 
 		private void updateCamera(float dt, Bike bike)
@@ -894,10 +894,10 @@ namespace BikeraceWP.bikerace
 				throw new ArgumentNullException("Bike cannot be null!");
 			}
 			float cameraFollowSpeed = 0f;
-			float cameraZoomSpeed = 0f;
+			float cameraZoomRatio = 0f;
 			if (this.state == MyGame.GameState.RUNNING)
 			{
-				cameraZoomSpeed = 2f;
+				cameraZoomRatio = 2f;
 				// The follow speed is capped so that speed × dt never exceeds 1. Above 1/6 s (or
 				// 1/4 s when not running) it becomes 1/dt.
 				if (dt < 0.166666672f)
@@ -911,7 +911,7 @@ namespace BikeraceWP.bikerace
 			}
 			else
 			{
-				cameraZoomSpeed = 4f;
+				cameraZoomRatio = 4f;
 				if (dt < 0.25f)
 				{
 					cameraFollowSpeed = 4f;
@@ -957,16 +957,16 @@ namespace BikeraceWP.bikerace
 			{
 				cameraOffsetXToUse = 0.09f;
 			}
-			this.sceneDirector.updateCamera(bike.getCenterOfMassPosition(), bike.getCenterOfMassVelocity(), cameraOffsetXToUse, dt, cameraFollowSpeed, cameraZoomSpeed);
+			this.sceneDirector.updateCamera(bike.getCenterOfMassPosition(), bike.getCenterOfMassVelocity(), cameraOffsetXToUse, dt, cameraFollowSpeed, cameraZoomRatio);
 		}
 
 		private void LoadLevelTask(int world, int level, bool reloading)
 		{
-			if (world < 0 || world >= 6)
+			if (world < 0 || world >= WorldFactory.NUM_WORLDS)
 			{
 				throw new ArgumentOutOfRangeException("Invalid world id: " + world);
 			}
-			if (level < 0 || level >= 8)
+			if (level < 0 || level >= World.LEVELS_PER_WORLD)
 			{
 				throw new ArgumentOutOfRangeException("Invalid level id: " + level);
 			}
@@ -989,7 +989,7 @@ namespace BikeraceWP.bikerace
 					this.sceneDirector.loadResources();
 					// A world change forces the next check to load the level, even if the level
 					// index is the same.
-					this.previousLevelID = -2;
+					this.previousLevelID = INVALID_PREVIOUS_LEVEL_ID;
 				}
 				if (this.currentLevelID != this.previousLevelID)
 				{
