@@ -36,7 +36,7 @@ namespace BikeraceWP.bikerace{
 		protected const float SUPER_BIKE_MAX_WHEEL_ROTATION = 2000F;
 
 		protected const float SPRING_SHOCK_ABSORBER_INTERNAL_W0 = 40.0F;
-		protected const float SPRING_SHOCK_ABSORBER_INTERAL_KSI = 0.5F;
+		protected const float SPRING_SHOCK_ABSORBER_INTERNAL_KSI = 0.5F;
 		/// <summary>
 		/// Stiffness k = w0^2 * m, so 40*40*1 = 1600; changing WHEEL_BACK_WEIGHT rescales every
 		/// internal spring.
@@ -46,7 +46,7 @@ namespace BikeraceWP.bikerace{
 		/// Damping c = 2*w0*m*ksi, so 2*40*1*0.5 = 40; ksi below 1 leaves the suspension slightly
 		/// bouncy.
 		/// </summary>
-		protected const float SPRING_SHOCK_ABSORBER_INTERNAL_C = (2*SPRING_SHOCK_ABSORBER_INTERNAL_W0*WHEEL_BACK_WEIGHT*SPRING_SHOCK_ABSORBER_INTERAL_KSI);
+		protected const float SPRING_SHOCK_ABSORBER_INTERNAL_C = (2*SPRING_SHOCK_ABSORBER_INTERNAL_W0*WHEEL_BACK_WEIGHT*SPRING_SHOCK_ABSORBER_INTERNAL_KSI);
 
 		protected const float SPRING_SHOCK_ABSORBER_EXTERNAL_W0 = 70.0F;
 		protected const float SPRING_SHOCK_ABSORBER_EXTERNAL_KSI = 0.8F;
@@ -84,7 +84,7 @@ namespace BikeraceWP.bikerace{
 		// Attributes
 		protected float maxPower;
 		protected float maxAcceleration;
-		protected float maxBreaking;
+		protected float maxBraking;
 		protected float rotationSensibility;
 		protected float maxWheelRotation;
 		protected bool indestructible;
@@ -105,17 +105,17 @@ namespace BikeraceWP.bikerace{
 		/// Wheel bodies start at WHEEL_RADIUS above position and the chassis at CHASSIS_HEIGHT, all
 		/// with zero velocity.
 		/// </summary>
-		protected Bike(BikeType type, float power, float maxAcceleration, float maxBreaking, float rotationSensibility, float maxWheelRotation, Vector2D position,
+		protected Bike(BikeType type, float power, float maxAcceleration, float maxBraking, float rotationSensibility, float maxWheelRotation, Vector2D position,
                        float frontWheelDisplacement , float backWheelDisplacement, bool indestructible, bool collidable)
 		{
 			// A single zero vector is passed to all three bodies as their initial velocity.
-			Vector2D auxVector1 = new Vector2D();
+			Vector2D zeroVelocity = new Vector2D();
 			auxVector.set(0F,CHASSIS_HEIGHT).add(position);
-			this.bodyChassis = new Body(auxVector, auxVector1, CHASSIS_WEIGHT, 0, 0);
+			this.bodyChassis = new Body(auxVector, zeroVelocity, CHASSIS_WEIGHT, 0, 0);
 			auxVector.set(frontWheelDisplacement , WHEEL_RADIUS).add(position);
-			this.bodyWheelFront = new Body(auxVector, auxVector1, WHEEL_FRONT_WEIGHT, 0, 0);
+			this.bodyWheelFront = new Body(auxVector, zeroVelocity, WHEEL_FRONT_WEIGHT, 0, 0);
 			auxVector.set(backWheelDisplacement , WHEEL_RADIUS).add(position);
-			this.bodyWheelBack = new Body(auxVector, auxVector1, WHEEL_BACK_WEIGHT, 0, 0);
+			this.bodyWheelBack = new Body(auxVector, zeroVelocity, WHEEL_BACK_WEIGHT, 0, 0);
 
 			this.composedBody = new ComposedBody();
 			this.composedBody.addBodyPart(this.bodyChassis);
@@ -125,21 +125,21 @@ namespace BikeraceWP.bikerace{
 			this.rotationSensibility = rotationSensibility;
 			this.maxPower = power;
 			this.maxAcceleration = maxAcceleration;
-			this.maxBreaking = maxBreaking;
+			this.maxBraking = maxBraking;
 			this.maxWheelRotation = maxWheelRotation;
 			this.indestructible = indestructible;
 			this.collidable = collidable;
 			this.type = type;
 
 			//inicializando amortecedores internos
-			float distWheelsToChassis1 = (float)System.Math.Sqrt(System.Math.Pow(CHASSIS_HEIGHT-0.1F, 2) + System.Math.Pow(frontWheelDisplacement, 2));
+			float distFrontWheelToChassis = (float)System.Math.Sqrt(System.Math.Pow(CHASSIS_HEIGHT-WHEEL_RADIUS, 2) + System.Math.Pow(frontWheelDisplacement, 2));
 			// Rest lengths equal the starting distances, so the springs begin unloaded; with the
 			// default back offset this is sqrt(0.32^2 + 0.20^2), about 0.377.
-			float distWheelsToChassis2 = (float)System.Math.Sqrt(System.Math.Pow(CHASSIS_HEIGHT-0.1F, 2) + System.Math.Pow(backWheelDisplacement, 2));
+			float distBackWheelToChassis = (float)System.Math.Sqrt(System.Math.Pow(CHASSIS_HEIGHT-WHEEL_RADIUS, 2) + System.Math.Pow(backWheelDisplacement, 2));
 			// Wheelbase rest length, 0.17 - (-0.20) = 0.37 by default or 0.535 for BEAT.
 			float distWheelsToWheels = frontWheelDisplacement - backWheelDisplacement;
-			this.springShockChassisWheelFront = new SpringShockAbsorber(SPRING_SHOCK_ABSORBER_INTERNAL_K, SPRING_SHOCK_ABSORBER_INTERNAL_C, distWheelsToChassis1);
-			this.springShockChassisWheelBack = new SpringShockAbsorber(SPRING_SHOCK_ABSORBER_INTERNAL_K, SPRING_SHOCK_ABSORBER_INTERNAL_C, distWheelsToChassis2);
+			this.springShockChassisWheelFront = new SpringShockAbsorber(SPRING_SHOCK_ABSORBER_INTERNAL_K, SPRING_SHOCK_ABSORBER_INTERNAL_C, distFrontWheelToChassis);
+			this.springShockChassisWheelBack = new SpringShockAbsorber(SPRING_SHOCK_ABSORBER_INTERNAL_K, SPRING_SHOCK_ABSORBER_INTERNAL_C, distBackWheelToChassis);
 			this.springShockBetweenWheels = new SpringShockAbsorber(SPRING_SHOCK_ABSORBER_INTERNAL_K, SPRING_SHOCK_ABSORBER_INTERNAL_C, distWheelsToWheels);
 			// inicializando amortecedor externo
 			this.springShockAbsorberWheelBoard = new SpringShockAbsorber(SPRING_SHOCK_ABSORBER_EXTERNAL_K, SPRING_SHOCK_ABSORBER_EXTERNAL_C, SPRING_SHOCK_ABSORBER_DIST_EQUILIBRIUM_WHEEL_BOARD);
@@ -382,8 +382,7 @@ namespace BikeraceWP.bikerace{
 		{
 			float dY = bodyWheelFront.position.y - bodyWheelBack.position.y;
 			float dX = bodyWheelFront.position.x - bodyWheelBack.position.x;
-			float angle = (float) Math.Atan2(dY, dX);
-			return angle;
+			return (float) Math.Atan2(dY, dX);
 		}
 
 		public Vector2D getCenterOfMassPosition()
@@ -537,10 +536,10 @@ namespace BikeraceWP.bikerace{
 		{
 			float elasticForce = 0.0F;
 			// Only collide body to board if body/board intersect
-			Vector2D vTemp = auxVector;
-			vTemp.set(Utils.projectionPointOnLine(body.position, board.v1, board.v2));
+			Vector2D projectionPoint = auxVector;
+			projectionPoint.set(Utils.projectionPointOnLine(body.position, board.v1, board.v2));
 			Vector2D distanceVector = auxVector2;
-			distanceVector.set(body.position).sub(vTemp);
+			distanceVector.set(body.position).sub(projectionPoint);
 			Vector2D appliedVelocity = auxVector3;
 			if(distanceVector.magnitude() < WHEEL_RADIUS)
 			{
@@ -549,21 +548,21 @@ namespace BikeraceWP.bikerace{
 				Vector2D normalVector = auxVector2;
 				// Board normal is its direction (dx, dy) rotated to (-dy, dx).
 				normalVector.set(board.v1.y-board.v2.y, board.v2.x - board.v1.x);
-				this.auxBodyBoard.position.set(vTemp);
+				this.auxBodyBoard.position.set(projectionPoint);
 				elasticForce = springShockAbsorberWheelBoard.apply(body, this.auxBodyBoard, normalVector, dt);
 				normalVector = null; // its used no more
 				// Acceleration or braking is a user application
 				{
 					// Reuses auxVector2 as the board direction after the normal is no longer
 					// needed.
-					Vector2D auxVector1 = auxVector2;
-					auxVector1.set(board.v2).sub(board.v1);
-					float magnitude = auxVector1.magnitude();
+					Vector2D boardDirection = auxVector2;
+					boardDirection.set(board.v2).sub(board.v1);
+					float magnitude = boardDirection.magnitude();
 					if(bodyIsAccelerating)
 					{
 						// Push grows with speed along the board; once this exceeds maxPower,
 						// factor is lowered so push times speed stays at maxPower.
-						float power = auxVector1.scalar(body.velocity)*this.maxAcceleration/magnitude;
+						float power = boardDirection.scalar(body.velocity)*this.maxAcceleration/magnitude;
 						float factor = 0;
 						if(Math.Abs(power) < this.maxPower)
 						{
@@ -571,27 +570,27 @@ namespace BikeraceWP.bikerace{
 						}
 						else
 						{
-							factor = this.maxPower/Math.Abs(auxVector1.scalar(body.velocity));
+							factor = this.maxPower/Math.Abs(boardDirection.scalar(body.velocity));
 						}
 						// The sign of the oriented area tells which side of the board the body is
 						// on, flipping the drive direction to match.
 						if(Utils.calculateTriangleOrientedArea(board.v1, board.v2, body.position) < 0)
 							factor *= -1;
-						appliedVelocity.set(auxVector1).mult(factor*dt);
+						appliedVelocity.set(boardDirection).mult(factor*dt);
 						body.velocity.add(appliedVelocity);
 					}
 					else if(bodyIsBraking)
 					{
 						// Braking pushes opposite to the current speed along the board.
-						float decelerationFactor = (auxVector1.scalar(body.velocity) > 0)? -1.0F : 1.0F;
-						appliedVelocity.set(auxVector1).mult(this.maxBreaking/magnitude*dt*decelerationFactor);
+						float decelerationFactor = (boardDirection.scalar(body.velocity) > 0)? -1.0F : 1.0F;
+						appliedVelocity.set(boardDirection).mult(this.maxBraking/magnitude*dt*decelerationFactor);
 						body.velocity.add(appliedVelocity);
 					}
 				}
 				// /Acceleration
 				// body.velocity calculation
 				Vector2D distanceMassPoint = auxVector4;
-				distanceMassPoint.set(body.position).sub(vTemp);
+				distanceMassPoint.set(body.position).sub(projectionPoint);
 				//	rotationalVelocity in DEGREES
 				body.rotationalVelocity = this.RadianToDegree((distanceMassPoint.x*body.velocity.y - distanceMassPoint.y*body.velocity.x)/(distanceMassPoint.x*distanceMassPoint.x + distanceMassPoint.y*distanceMassPoint.y));
 			}

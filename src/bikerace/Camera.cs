@@ -42,32 +42,32 @@ namespace BikeraceWP.bikerace
 			if(refPos == null) throw new ArgumentNullException("RefPos cannot be null!");
 			if(refVel == null) throw new ArgumentNullException("RefVel cannot be null!");
 
-			Vector2D posXProx = this.auxVector;
+			Vector2D targetPosition = this.auxVector;
 			//calculating X scale;
-			float scaleFactorX;
+			float targetScaleFactor;
 
 			if(zoomOutMode){
-				scaleFactorX = calculateScaleFactorForZoomOut(this.limits, screenRatio);
-				posXProx.set((this.limits.right+ this.limits.left)/2F, (this.limits.top+this.limits.bottom)/2F);
+				targetScaleFactor = calculateScaleFactorForZoomOut(this.limits, screenRatio);
+				targetPosition.set((this.limits.right+ this.limits.left)/2F, (this.limits.top+this.limits.bottom)/2F);
 			}else{
 				// Zoom grows with speed from 1.5 at rest toward 2.5: at speed 6 it is 2.5 - 1/2 =
 				// 2.
-				scaleFactorX = 2.5F - 1/(1 + refVel.magnitude()/6);
-				posXProx.set(refPos);
-				posXProx.x += this.scaleFactor*(displacementFactorX);
+				targetScaleFactor = 2.5F - 1/(1 + refVel.magnitude()/6);
+				targetPosition.set(refPos);
+				targetPosition.x += this.scaleFactor*(displacementFactorX);
 				// Looks ahead vertically in proportion to atan of vertical speed, limited to
 				// within about 0.4 of the scale.
-				posXProx.y += this.scaleFactor*1.6F*((float)System.Math.Atan((double)(refVel.y/6))/(float)Math.PI/2);
-				float magicFactor = this.limits.bottom + scaleFactorX - 0.2F;
+				targetPosition.y += this.scaleFactor*1.6F*((float)System.Math.Atan(refVel.y/6)/(float)Math.PI/2);
+				float minLookAtY = this.limits.bottom + targetScaleFactor - 0.2F;
 				// Keeps the view from dropping below the track bottom plus the current zoom.
-				if(posXProx.y < magicFactor) posXProx.y = magicFactor;
+				if(targetPosition.y < minLookAtY) targetPosition.y = minLookAtY;
 			}
 
 
 			// First-order filter toward the target zoom; zoomRatio slows it and must not be 0.
-			this.scaleFactor += filterK*(scaleFactorX - this.scaleFactor)*dt/zoomRatio;
-			posXProx.sub(this.lookAtVector).mult(filterK*dt);
-			this.lookAtVector.add(posXProx);
+			this.scaleFactor += filterK*(targetScaleFactor - this.scaleFactor)*dt/zoomRatio;
+			targetPosition.sub(this.lookAtVector).mult(filterK*dt);
+			this.lookAtVector.add(targetPosition);
 		
 
 		} 
@@ -84,9 +84,9 @@ namespace BikeraceWP.bikerace
 		private static float calculateScaleFactorForZoomOut(RectF limits, float screenRatio){
 			// Width is divided by screenRatio so both sides compare in the same units; a span over
 			// 1.94 scales the view up in proportion.
-			float limitWidthFinal = (float)Math.Abs(limits.width())/screenRatio;
-			float limitHeightFinal = (float)Math.Abs(limits.height());
-			float limitMaximum = (float)System.Math.Max(limitWidthFinal, limitHeightFinal);
+			float limitWidthFinal = Math.Abs(limits.width())/screenRatio;
+			float limitHeightFinal = Math.Abs(limits.height());
+			float limitMaximum = System.Math.Max(limitWidthFinal, limitHeightFinal);
 			if(limitMaximum > 1.94F){
                 return limitMaximum/1.94F;
 			}else{
