@@ -276,10 +276,10 @@ namespace BikeraceWP.bikerace{
 		{
 			if(board == null) throw new ArgumentNullException("Board cannot be null!");
 			// Getting the AABB of the composed structure
-			auxAABB.left = (float)Math.Min(bodyChassis.position.x, Math.Min(bodyWheelBack.position.x, bodyWheelFront.position.x))-COLLISION_SAFE_DISTANCE_CHASSIS;
-			auxAABB.right = (float)Math.Max(bodyChassis.position.x, Math.Max(bodyWheelBack.position.x, bodyWheelFront.position.x))+COLLISION_SAFE_DISTANCE_CHASSIS;
-			auxAABB.top = (float)Math.Min(bodyChassis.position.y, Math.Min(bodyWheelBack.position.y, bodyWheelFront.position.y))-COLLISION_SAFE_DISTANCE_CHASSIS;
-			auxAABB.bottom = (float)Math.Max(bodyChassis.position.y, Math.Max(bodyWheelBack.position.y, bodyWheelFront.position.y))+COLLISION_SAFE_DISTANCE_CHASSIS;
+			auxAABB.left = Math.Min(bodyChassis.position.x, Math.Min(bodyWheelBack.position.x, bodyWheelFront.position.x))-COLLISION_SAFE_DISTANCE_CHASSIS;
+			auxAABB.right = Math.Max(bodyChassis.position.x, Math.Max(bodyWheelBack.position.x, bodyWheelFront.position.x))+COLLISION_SAFE_DISTANCE_CHASSIS;
+			auxAABB.top = Math.Min(bodyChassis.position.y, Math.Min(bodyWheelBack.position.y, bodyWheelFront.position.y))-COLLISION_SAFE_DISTANCE_CHASSIS;
+			auxAABB.bottom = Math.Max(bodyChassis.position.y, Math.Max(bodyWheelBack.position.y, bodyWheelFront.position.y))+COLLISION_SAFE_DISTANCE_CHASSIS;
 
 			// Getting the AABB of the board
 			if(board.v1.x < board.v2.x)
@@ -602,10 +602,10 @@ namespace BikeraceWP.bikerace{
 		/// </summary>
 		public void getBoundingBox(RectF boundingBox)
 		{
-			boundingBox.left = (float)Math.Min(this.bodyChassis.position.x, Math.Min(this.bodyWheelBack.position.x, this.bodyWheelFront.position.x))-COLLISION_SAFE_DISTANCE_WHEELS;
-			boundingBox.right = (float)Math.Max(this.bodyChassis.position.x, Math.Max(this.bodyWheelBack.position.x, this.bodyWheelFront.position.x))+COLLISION_SAFE_DISTANCE_WHEELS;
-			boundingBox.top = (float)Math.Min(this.bodyChassis.position.y, Math.Min(this.bodyWheelBack.position.y, this.bodyWheelFront.position.y))-COLLISION_SAFE_DISTANCE_WHEELS;
-			boundingBox.bottom = (float)Math.Max(this.bodyChassis.position.y, Math.Max(this.bodyWheelBack.position.y, this.bodyWheelFront.position.y))+COLLISION_SAFE_DISTANCE_WHEELS;
+			boundingBox.left = Math.Min(this.bodyChassis.position.x, Math.Min(this.bodyWheelBack.position.x, this.bodyWheelFront.position.x))-COLLISION_SAFE_DISTANCE_WHEELS;
+			boundingBox.right = Math.Max(this.bodyChassis.position.x, Math.Max(this.bodyWheelBack.position.x, this.bodyWheelFront.position.x))+COLLISION_SAFE_DISTANCE_WHEELS;
+			boundingBox.top = Math.Min(this.bodyChassis.position.y, Math.Min(this.bodyWheelBack.position.y, this.bodyWheelFront.position.y))-COLLISION_SAFE_DISTANCE_WHEELS;
+			boundingBox.bottom = Math.Max(this.bodyChassis.position.y, Math.Max(this.bodyWheelBack.position.y, this.bodyWheelFront.position.y))+COLLISION_SAFE_DISTANCE_WHEELS;
 		}
 	}
 }

@@ -427,7 +427,7 @@ namespace BikeraceWP.bikerace
                 bikeToDrawSprite.setPosition(bike.bodyChassis.position);
                 // The body angle is converted to degrees before setRotation, while the wheels pass
                 // rotationAngle through unchanged.
-                bikeToDrawSprite.setRotation((float)MathHelper.ToDegrees(bike.getAngleRadians()));
+                bikeToDrawSprite.setRotation(MathHelper.ToDegrees(bike.getAngleRadians()));
                 bikeToDrawSprite.draw(camera, false, false);
             }
         }
@@ -452,11 +452,11 @@ namespace BikeraceWP.bikerace
             // Dividing the camera position by distance makes the layer shift by only 1/distance of
             // the camera's travel. With distance 16, a camera move of 1.6 moves the layer by 0.1,
             // and that difference gives the parallax.
-            Vector2D back = new Vector2D(-camera.getLookAtPosition().x / distance, -distanceToCamera - camera.getLookAtPosition().y / distance + bottomLimit / distance);
+            Vector2D layerPosition = new Vector2D(-camera.getLookAtPosition().x / distance, -distanceToCamera - camera.getLookAtPosition().y / distance + bottomLimit / distance);
 
             if (MainConfig.shouldDrawWithSpriteBatch("periodicBackground"))
             {
-                Vector2 basePosition = this.videoDriver.project2(back, camera, 1f / distanceToCamera, new Vector2D(0, 240 * screenRatio / distanceToCamera));
+                Vector2 basePosition = this.videoDriver.project2(layerPosition, camera, 1f / distanceToCamera, new Vector2D(0, 240 * screenRatio / distanceToCamera));
                 
                 SpriteBatch mSpriteBatch = (System.Windows.Application.Current as BikeraceWP.App).spriteBatch;
                 Texture2D referenceTexture = (System.Windows.Application.Current as BikeraceWP.App).texture;
@@ -492,7 +492,7 @@ namespace BikeraceWP.bikerace
             else
             {
                 backgroundSceneNode.setScale(new Vector2D(screenRatio * 2.8789062f * 640 / (3670f * distanceToCamera), screenRatio / (2 * distanceToCamera)));
-                backgroundSceneNode.setPosition(back);
+                backgroundSceneNode.setPosition(layerPosition);
                 backgroundSceneNode.setSize(new Vector2D(levelLimits.width() / distanceToCamera, -1));
                 backgroundSceneNode.draw(camera, false, true);
             }
@@ -515,18 +515,18 @@ namespace BikeraceWP.bikerace
 
                 for (int i = 0; i < level.getBoards().getNumBoards(); i++)
                 {
-                    Board b = level.getBoards().getBoard(i);
+                    Board board = level.getBoards().getBoard(i);
 
-                    Board b2;
+                    Board nextBoard;
                     // The last board has no successor, so its angleDiff is 0 and it gets the
                     // minimum extension of 0.01.
                     if (i < level.getBoards().getNumBoards() - 1)
-                        b2 = level.getBoards().getBoard(i + 1);
+                        nextBoard = level.getBoards().getBoard(i + 1);
                     else
-                        b2 = null;
+                        nextBoard = null;
 
-                    if (b2 != null)
-                        angleDiff = b2.getAngleDegrees() - b.getAngleDegrees();
+                    if (nextBoard != null)
+                        angleDiff = nextBoard.getAngleDegrees() - board.getAngleDegrees();
                     else
                         angleDiff = 0;
 
@@ -542,13 +542,13 @@ namespace BikeraceWP.bikerace
                         lineWidthModifier = 0;
                     }
 
-                    Vector2 v1 = this.videoDriver.project(b.v1, camera, 1f / camera.getScale());
-                    Vector2 v2 = this.videoDriver.project(b.v2, camera, 1f / camera.getScale());
+                    Vector2 v1 = this.videoDriver.project(board.v1, camera, 1f / camera.getScale());
+                    Vector2 v2 = this.videoDriver.project(board.v2, camera, 1f / camera.getScale());
 
                     // The horizontal scale is the projected board length plus the joint extension,
                     // divided by the board's width in atlas pixels. Stretching the source by this
                     // factor makes the drawn sprite span exactly that length.
-                    float providedWidth = (Vector2.Distance(v1, v2) + 240 * lineWidthModifier * trackRatio / 2) / RectFToRectangle(TextureCoordinates.BOARD).Width;
+                    float horizontalScale = (Vector2.Distance(v1, v2) + 240 * lineWidthModifier * trackRatio / 2) / RectFToRectangle(TextureCoordinates.BOARD).Width;
 
                     // The sprite origin is Vector2.Zero, so the board is drawn from its projected
                     // v1 and rotates about that end.
@@ -557,9 +557,9 @@ namespace BikeraceWP.bikerace
                         v1,
                             RectFToRectangle(TextureCoordinates.BOARD),
                         Color.White,
-                        -b.getAngleRadians(), // rotation
+                        -board.getAngleRadians(), // rotation
                         Vector2.Zero, // origin of the sprite
-                        new Vector2(providedWidth, trackRatio), // scale
+                        new Vector2(horizontalScale, trackRatio), // scale
                         SpriteEffects.None,
                         0);
                 }
