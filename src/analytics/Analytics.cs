@@ -32,16 +32,16 @@ namespace BikeraceWP.analytics
         /// Converts the string map into Flurry Parameter objects one pair at a time. The map must
         /// not be null, or the foreach throws.
         /// </summary>
-        public static void log(string eventName, Dictionary<string, string> myparams)
+        public static void log(string eventName, Dictionary<string, string> parameters)
         {
-            List<FlurryWP8SDK.Models.Parameter> myparams2 = new List<FlurryWP8SDK.Models.Parameter>();
+            List<FlurryWP8SDK.Models.Parameter> flurryParameters = new List<FlurryWP8SDK.Models.Parameter>();
 
-            foreach (var pair in myparams)
+            foreach (var pair in parameters)
             {
-                myparams2.Add(new FlurryWP8SDK.Models.Parameter(pair.Key, pair.Value));
+                flurryParameters.Add(new FlurryWP8SDK.Models.Parameter(pair.Key, pair.Value));
             }
 
-            FlurryWP8SDK.Api.LogEvent(eventName, myparams2);
+            FlurryWP8SDK.Api.LogEvent(eventName, flurryParameters);
         }
 
         public static void logError(string errorName, Exception e, string where, string description)

@@ -67,7 +67,7 @@ namespace BikeraceWP.bikerace
         private Dictionary<AudioEnum, float> durations = new Dictionary<AudioEnum, float>();
         private Dictionary<int, bool> soundsLoaded = new Dictionary<int, bool>();
         private Dictionary<AudioEnum , SoundEffect> soundPool = new Dictionary<AudioEnum,SoundEffect>();
-        private Dictionary<AudioEnum, SoundEffectInstance> soundPoolIntances = new Dictionary<AudioEnum, SoundEffectInstance>();
+        private Dictionary<AudioEnum, SoundEffectInstance> soundPoolInstances = new Dictionary<AudioEnum, SoundEffectInstance>();
         private Song menuMusic = null;
         /// <summary>
         /// Holds the engine clip last started by playEngineSoundFx and guards against restarting
@@ -129,21 +129,21 @@ namespace BikeraceWP.bikerace
 
         /// <summary>
         /// This stops every effect instance, engine clips included. It needs loadMusics to have
-        /// filled soundPoolIntances, or the indexer throws KeyNotFoundException.
+        /// filled soundPoolInstances, or the indexer throws KeyNotFoundException.
         /// </summary>
         public void stopAllSoundFx()
         {
             lock (this)
             {
                 
-                soundPoolIntances[AudioEnum.BIKE_ENGINE_HI].Stop();
-                soundPoolIntances[AudioEnum.BIKE_ENGINE_HI_MEDIUM].Stop();
-                soundPoolIntances[AudioEnum.BIKE_ENGINE_LOW].Stop();
-                soundPoolIntances[AudioEnum.BIKE_ENGINE_MEDIUM].Stop();
-                soundPoolIntances[AudioEnum.BIKE_ENGINE_MEDIUM_HI].Stop();
-                soundPoolIntances[AudioEnum.FALL_IMPACT].Stop();
-                soundPoolIntances[AudioEnum.EXPLOSION].Stop();
-                soundPoolIntances[AudioEnum.WIN].Stop();
+                soundPoolInstances[AudioEnum.BIKE_ENGINE_HI].Stop();
+                soundPoolInstances[AudioEnum.BIKE_ENGINE_HI_MEDIUM].Stop();
+                soundPoolInstances[AudioEnum.BIKE_ENGINE_LOW].Stop();
+                soundPoolInstances[AudioEnum.BIKE_ENGINE_MEDIUM].Stop();
+                soundPoolInstances[AudioEnum.BIKE_ENGINE_MEDIUM_HI].Stop();
+                soundPoolInstances[AudioEnum.FALL_IMPACT].Stop();
+                soundPoolInstances[AudioEnum.EXPLOSION].Stop();
+                soundPoolInstances[AudioEnum.WIN].Stop();
                 currentlyPlaying = AudioEnum.MENU;
             }
         }
@@ -237,10 +237,10 @@ namespace BikeraceWP.bikerace
                                 //se ja estava tocando no medium_hi e o tempo dele tocar acabou, TOCAR SOM SLOW
                                 else if (engineSoundState == EngineSoundState.DEACCELERATING)
                                 {
-                                    float medium_hiTime = durations[AudioEnum.BIKE_ENGINE_HI_MEDIUM];
+                                    float hiMediumTime = durations[AudioEnum.BIKE_ENGINE_HI_MEDIUM];
                                     // Same 95% rule for the slowing-down clip. With a 1.6 s clip
                                     // the state drops back to SLOW after 1.52 s.
-                                    if (currentSoundFxTime >= medium_hiTime * 0.95f)
+                                    if (currentSoundFxTime >= hiMediumTime * 0.95f)
                                     {
                                         engineSoundState = EngineSoundState.SLOW;
                                     }
@@ -271,69 +271,69 @@ namespace BikeraceWP.bikerace
                         case EngineSoundState.STOPPED:
                             if (currentlyPlaying != AudioEnum.BIKE_ENGINE_LOW)
                             {
-                                soundPoolIntances[AudioEnum.BIKE_ENGINE_LOW].Play();
+                                soundPoolInstances[AudioEnum.BIKE_ENGINE_LOW].Play();
                                 currentlyPlaying = AudioEnum.BIKE_ENGINE_LOW;
 
                                 //para os outros
-                                soundPoolIntances[AudioEnum.BIKE_ENGINE_HI].Stop();
-                                soundPoolIntances[AudioEnum.BIKE_ENGINE_HI_MEDIUM].Stop();
-                                soundPoolIntances[AudioEnum.BIKE_ENGINE_MEDIUM].Stop();
-                                soundPoolIntances[AudioEnum.BIKE_ENGINE_MEDIUM_HI].Stop();
+                                soundPoolInstances[AudioEnum.BIKE_ENGINE_HI].Stop();
+                                soundPoolInstances[AudioEnum.BIKE_ENGINE_HI_MEDIUM].Stop();
+                                soundPoolInstances[AudioEnum.BIKE_ENGINE_MEDIUM].Stop();
+                                soundPoolInstances[AudioEnum.BIKE_ENGINE_MEDIUM_HI].Stop();
                             }
                             break;
 
                         case EngineSoundState.SLOW:
                             if (currentlyPlaying != AudioEnum.BIKE_ENGINE_MEDIUM)
                             {
-                                soundPoolIntances[AudioEnum.BIKE_ENGINE_MEDIUM].Play();
+                                soundPoolInstances[AudioEnum.BIKE_ENGINE_MEDIUM].Play();
                                 currentlyPlaying = AudioEnum.BIKE_ENGINE_MEDIUM;
 
                                 //para os outros
-                                soundPoolIntances[AudioEnum.BIKE_ENGINE_HI].Stop();
-                                soundPoolIntances[AudioEnum.BIKE_ENGINE_HI_MEDIUM].Stop();
-                                soundPoolIntances[AudioEnum.BIKE_ENGINE_LOW].Stop();
-                                soundPoolIntances[AudioEnum.BIKE_ENGINE_MEDIUM_HI].Stop();
+                                soundPoolInstances[AudioEnum.BIKE_ENGINE_HI].Stop();
+                                soundPoolInstances[AudioEnum.BIKE_ENGINE_HI_MEDIUM].Stop();
+                                soundPoolInstances[AudioEnum.BIKE_ENGINE_LOW].Stop();
+                                soundPoolInstances[AudioEnum.BIKE_ENGINE_MEDIUM_HI].Stop();
                             }
                             break;
 
                         case EngineSoundState.ACCELERATING:
                             if (currentlyPlaying != AudioEnum.BIKE_ENGINE_MEDIUM_HI)
                             {
-                                soundPoolIntances[AudioEnum.BIKE_ENGINE_MEDIUM_HI].Play();
+                                soundPoolInstances[AudioEnum.BIKE_ENGINE_MEDIUM_HI].Play();
                                 currentlyPlaying = AudioEnum.BIKE_ENGINE_MEDIUM_HI;
 
                                 //para os outros
-                                soundPoolIntances[AudioEnum.BIKE_ENGINE_HI].Stop();
-                                soundPoolIntances[AudioEnum.BIKE_ENGINE_HI_MEDIUM].Stop();
-                                soundPoolIntances[AudioEnum.BIKE_ENGINE_MEDIUM].Stop();
-                                soundPoolIntances[AudioEnum.BIKE_ENGINE_LOW].Stop(); 
+                                soundPoolInstances[AudioEnum.BIKE_ENGINE_HI].Stop();
+                                soundPoolInstances[AudioEnum.BIKE_ENGINE_HI_MEDIUM].Stop();
+                                soundPoolInstances[AudioEnum.BIKE_ENGINE_MEDIUM].Stop();
+                                soundPoolInstances[AudioEnum.BIKE_ENGINE_LOW].Stop(); 
                             }
                             break;
 
                         case EngineSoundState.FAST:
                             if (currentlyPlaying != AudioEnum.BIKE_ENGINE_HI)
                             {
-                                soundPoolIntances[AudioEnum.BIKE_ENGINE_HI].Play();
+                                soundPoolInstances[AudioEnum.BIKE_ENGINE_HI].Play();
                                 currentlyPlaying = AudioEnum.BIKE_ENGINE_HI;
                                 //para os outros
-                                soundPoolIntances[AudioEnum.BIKE_ENGINE_LOW].Stop();
-                                soundPoolIntances[AudioEnum.BIKE_ENGINE_HI_MEDIUM].Stop();
-                                soundPoolIntances[AudioEnum.BIKE_ENGINE_MEDIUM].Stop();
-                                soundPoolIntances[AudioEnum.BIKE_ENGINE_MEDIUM_HI].Stop();
+                                soundPoolInstances[AudioEnum.BIKE_ENGINE_LOW].Stop();
+                                soundPoolInstances[AudioEnum.BIKE_ENGINE_HI_MEDIUM].Stop();
+                                soundPoolInstances[AudioEnum.BIKE_ENGINE_MEDIUM].Stop();
+                                soundPoolInstances[AudioEnum.BIKE_ENGINE_MEDIUM_HI].Stop();
                             }
                             break;
 
                         case EngineSoundState.DEACCELERATING:
                             if (currentlyPlaying != AudioEnum.BIKE_ENGINE_HI_MEDIUM)
                             {
-                                soundPoolIntances[AudioEnum.BIKE_ENGINE_HI_MEDIUM].Play();
+                                soundPoolInstances[AudioEnum.BIKE_ENGINE_HI_MEDIUM].Play();
                                 currentlyPlaying = AudioEnum.BIKE_ENGINE_HI_MEDIUM;
 
                                 //para os outros
-                                soundPoolIntances[AudioEnum.BIKE_ENGINE_HI].Stop();
-                                soundPoolIntances[AudioEnum.BIKE_ENGINE_LOW].Stop();
-                                soundPoolIntances[AudioEnum.BIKE_ENGINE_MEDIUM].Stop();
-                                soundPoolIntances[AudioEnum.BIKE_ENGINE_MEDIUM_HI].Stop();
+                                soundPoolInstances[AudioEnum.BIKE_ENGINE_HI].Stop();
+                                soundPoolInstances[AudioEnum.BIKE_ENGINE_LOW].Stop();
+                                soundPoolInstances[AudioEnum.BIKE_ENGINE_MEDIUM].Stop();
+                                soundPoolInstances[AudioEnum.BIKE_ENGINE_MEDIUM_HI].Stop();
                             }
                             break;
                     }
@@ -357,7 +357,7 @@ namespace BikeraceWP.bikerace
                 if (!checkPlayAllowed(AudioEnum.EXPLOSION))
                     return;
 
-                soundPoolIntances[AudioEnum.EXPLOSION].Play();       
+                soundPoolInstances[AudioEnum.EXPLOSION].Play();       
             }
         }
 
@@ -386,7 +386,7 @@ namespace BikeraceWP.bikerace
                     {
                         impactSoundFxLastStartTime = now;
 
-                        soundPoolIntances[AudioEnum.FALL_IMPACT].Play();
+                        soundPoolInstances[AudioEnum.FALL_IMPACT].Play();
                     }    
                 }
             }
@@ -454,7 +454,7 @@ namespace BikeraceWP.bikerace
                 if (!checkPlayAllowed(AudioEnum.WIN))
                     return;
 
-                soundPoolIntances[AudioEnum.WIN].Play();
+                soundPoolInstances[AudioEnum.WIN].Play();
             }
         }
 
@@ -466,14 +466,14 @@ namespace BikeraceWP.bikerace
                 // For example, 40 becomes 0.4. Music volume is set separately in playMenuMusic.
                 float newVolume = volume / 100f;
 
-                soundPoolIntances[AudioEnum.BIKE_ENGINE_HI].Volume = newVolume;
-                soundPoolIntances[AudioEnum.BIKE_ENGINE_HI_MEDIUM].Volume = newVolume;
-                soundPoolIntances[AudioEnum.BIKE_ENGINE_LOW].Volume = newVolume;
-                soundPoolIntances[AudioEnum.BIKE_ENGINE_MEDIUM].Volume = newVolume;
-                soundPoolIntances[AudioEnum.BIKE_ENGINE_MEDIUM_HI].Volume = newVolume;
-                soundPoolIntances[AudioEnum.EXPLOSION].Volume = newVolume;
-                soundPoolIntances[AudioEnum.FALL_IMPACT].Volume = newVolume;
-                soundPoolIntances[AudioEnum.WIN].Volume = newVolume;
+                soundPoolInstances[AudioEnum.BIKE_ENGINE_HI].Volume = newVolume;
+                soundPoolInstances[AudioEnum.BIKE_ENGINE_HI_MEDIUM].Volume = newVolume;
+                soundPoolInstances[AudioEnum.BIKE_ENGINE_LOW].Volume = newVolume;
+                soundPoolInstances[AudioEnum.BIKE_ENGINE_MEDIUM].Volume = newVolume;
+                soundPoolInstances[AudioEnum.BIKE_ENGINE_MEDIUM_HI].Volume = newVolume;
+                soundPoolInstances[AudioEnum.EXPLOSION].Volume = newVolume;
+                soundPoolInstances[AudioEnum.FALL_IMPACT].Volume = newVolume;
+                soundPoolInstances[AudioEnum.WIN].Volume = newVolume;
             }
         }
 
@@ -487,11 +487,11 @@ namespace BikeraceWP.bikerace
             {
                 // The indexer throws if loadMusics did not reach the types section, for example
                 // after an earlier load failure.
-                AudioType musicType = audioTypes[audio];
+                AudioType audioType = audioTypes[audio];
 
-                if (musicType == AudioType.MUSIC)
+                if (audioType == AudioType.MUSIC)
                     return gameData.checkMusicAllowed();
-                else if (musicType == AudioType.SOUND_FX)
+                else if (audioType == AudioType.SOUND_FX)
                     return gameData.checkSoundEffectsAllowed();
 
                 return false;
@@ -524,23 +524,23 @@ namespace BikeraceWP.bikerace
 
                     //instances
                     // A reload replaces them, so the old ones are stopped first.
-                    foreach (SoundEffectInstance oldInstance in soundPoolIntances.Values) oldInstance.Stop();
+                    foreach (SoundEffectInstance oldInstance in soundPoolInstances.Values) oldInstance.Stop();
                     currentlyPlaying = AudioEnum.MENU;
-                    soundPoolIntances[AudioEnum.BIKE_ENGINE_HI] = soundPool[AudioEnum.BIKE_ENGINE_HI].CreateInstance();
-                    soundPoolIntances[AudioEnum.BIKE_ENGINE_HI_MEDIUM] = soundPool[AudioEnum.BIKE_ENGINE_HI_MEDIUM].CreateInstance();
-                    soundPoolIntances[AudioEnum.BIKE_ENGINE_LOW] = soundPool[AudioEnum.BIKE_ENGINE_LOW].CreateInstance();
-                    soundPoolIntances[AudioEnum.BIKE_ENGINE_MEDIUM] = soundPool[AudioEnum.BIKE_ENGINE_MEDIUM].CreateInstance();
-                    soundPoolIntances[AudioEnum.BIKE_ENGINE_MEDIUM_HI] = soundPool[AudioEnum.BIKE_ENGINE_MEDIUM_HI].CreateInstance();
-                    soundPoolIntances[AudioEnum.FALL_IMPACT] = soundPool[AudioEnum.FALL_IMPACT].CreateInstance();
-                    soundPoolIntances[AudioEnum.EXPLOSION] = soundPool[AudioEnum.EXPLOSION].CreateInstance();
-                    soundPoolIntances[AudioEnum.WIN] = soundPool[AudioEnum.WIN].CreateInstance();
+                    soundPoolInstances[AudioEnum.BIKE_ENGINE_HI] = soundPool[AudioEnum.BIKE_ENGINE_HI].CreateInstance();
+                    soundPoolInstances[AudioEnum.BIKE_ENGINE_HI_MEDIUM] = soundPool[AudioEnum.BIKE_ENGINE_HI_MEDIUM].CreateInstance();
+                    soundPoolInstances[AudioEnum.BIKE_ENGINE_LOW] = soundPool[AudioEnum.BIKE_ENGINE_LOW].CreateInstance();
+                    soundPoolInstances[AudioEnum.BIKE_ENGINE_MEDIUM] = soundPool[AudioEnum.BIKE_ENGINE_MEDIUM].CreateInstance();
+                    soundPoolInstances[AudioEnum.BIKE_ENGINE_MEDIUM_HI] = soundPool[AudioEnum.BIKE_ENGINE_MEDIUM_HI].CreateInstance();
+                    soundPoolInstances[AudioEnum.FALL_IMPACT] = soundPool[AudioEnum.FALL_IMPACT].CreateInstance();
+                    soundPoolInstances[AudioEnum.EXPLOSION] = soundPool[AudioEnum.EXPLOSION].CreateInstance();
+                    soundPoolInstances[AudioEnum.WIN] = soundPool[AudioEnum.WIN].CreateInstance();
 
                     //configuro engine instances
-                    soundPoolIntances[AudioEnum.BIKE_ENGINE_HI].IsLooped = true;
-                    soundPoolIntances[AudioEnum.BIKE_ENGINE_HI_MEDIUM].IsLooped = true;
-                    soundPoolIntances[AudioEnum.BIKE_ENGINE_LOW].IsLooped = true;
-                    soundPoolIntances[AudioEnum.BIKE_ENGINE_MEDIUM].IsLooped = true;
-                    soundPoolIntances[AudioEnum.BIKE_ENGINE_MEDIUM].IsLooped = true;
+                    soundPoolInstances[AudioEnum.BIKE_ENGINE_HI].IsLooped = true;
+                    soundPoolInstances[AudioEnum.BIKE_ENGINE_HI_MEDIUM].IsLooped = true;
+                    soundPoolInstances[AudioEnum.BIKE_ENGINE_LOW].IsLooped = true;
+                    soundPoolInstances[AudioEnum.BIKE_ENGINE_MEDIUM].IsLooped = true;
+                    soundPoolInstances[AudioEnum.BIKE_ENGINE_MEDIUM].IsLooped = true;
 
                     //durations
                     durations[AudioEnum.BIKE_ENGINE_HI] = (float)soundPool[AudioEnum.BIKE_ENGINE_HI].Duration.TotalSeconds;

@@ -1,5 +1,6 @@
 using BikeraceWP.common;
 using BikeraceWP.engine.data;
+using BikeraceWP.levels;
 using System;
 using System.IO.IsolatedStorage;
 using System.IO;
@@ -38,7 +39,7 @@ namespace BikeraceWP.bikerace {
         private const string SHOP_BIKE_KEY_KIDS = "Bike_Kids";
         private const string SHOP_BIKE_KEY_SUPER = "Bike_Super";
         private const string SHOP_BIKE_KEY_GHOST = "Bike_Ghost";
-        private const string SHOP_BIKE_KEY_EASY = "Bike_Girl";
+        private const string SHOP_BIKE_KEY_GIRL = "Bike_Girl";
         private const string SHOP_BIKE_KEY_RETRO = "Bike_Retro";
         private const string SHOP_BIKE_KEY_ACROBATIC = "Bike_Acrobatic";
         private const string SHOP_BIKE_KEY_BRONZE = "Bike_Bronze";
@@ -137,7 +138,7 @@ namespace BikeraceWP.bikerace {
                     nodeKey = SHOP_BIKE_KEY_SUPER;
                     break;
                 case Bike.BikeType.GIRL:
-                    nodeKey = SHOP_BIKE_KEY_EASY;
+                    nodeKey = SHOP_BIKE_KEY_GIRL;
                     break;
                 case Bike.BikeType.RETRO:
                     nodeKey = SHOP_BIKE_KEY_RETRO;
@@ -235,11 +236,11 @@ namespace BikeraceWP.bikerace {
         [MethodImpl(MethodImplOptions.Synchronized)]
         public bool checkWorldLocked(int worldID) {
 
-            DataNode newData = null;
+            DataNode worldData = null;
 
             try
             {
-                newData = rootData.getChild(WORLD_KEY_PREFIX + worldID);
+                worldData = rootData.getChild(WORLD_KEY_PREFIX + worldID);
             }
             catch (NullReferenceException)
             {
@@ -252,11 +253,11 @@ namespace BikeraceWP.bikerace {
                     createInitialData();
                 }
 
-                newData = rootData.getChild(WORLD_KEY_PREFIX + worldID);
+                worldData = rootData.getChild(WORLD_KEY_PREFIX + worldID);
 
                 // getChild on a non-null root returns null for a missing world rather than
                 // throwing, so the world is added here with its defaults.
-                if (newData == null)
+                if (worldData == null)
                 {
                     rootData.addChild(createInitialWorldData(WORLD_KEY_PREFIX + worldID));
                 }
@@ -264,8 +265,8 @@ namespace BikeraceWP.bikerace {
 
             try
             {
-                newData = rootData.getChild(WORLD_KEY_PREFIX + worldID);
-                return newData.getBoolean(WORLD_ATTR_LOCKED);
+                worldData = rootData.getChild(WORLD_KEY_PREFIX + worldID);
+                return worldData.getBoolean(WORLD_ATTR_LOCKED);
             }
             catch (NullReferenceException)
             {
@@ -317,7 +318,7 @@ namespace BikeraceWP.bikerace {
             int retVal = 0;
             // Six worlds, matching the number createInitialData builds. Worlds with no readable
             // data count as 0.
-            for (int i = 1; i <= 6; i++) {
+            for (int i = 1; i <= WorldFactory.NUM_WORLDS; i++) {
                 retVal += this.getWorldStars(i);
             }
             return retVal;
@@ -417,11 +418,11 @@ namespace BikeraceWP.bikerace {
 
             try
             {
-                shopData.getChild(SHOP_BIKE_KEY_EASY).putBoolean(SHOP_BIKE_ATTR_SELECTED, false);
+                shopData.getChild(SHOP_BIKE_KEY_GIRL).putBoolean(SHOP_BIKE_ATTR_SELECTED, false);
             }
             catch (NullReferenceException)
             {
-                shopData.addChild(createInitialBikeData(SHOP_BIKE_KEY_EASY));
+                shopData.addChild(createInitialBikeData(SHOP_BIKE_KEY_GIRL));
             }
 
             try
@@ -520,7 +521,7 @@ namespace BikeraceWP.bikerace {
                     shopData.getChild(SHOP_BIKE_KEY_GHOST).putBoolean(SHOP_BIKE_ATTR_SELECTED, true);
                     break;
                 case Bike.BikeType.GIRL:
-                    shopData.getChild(SHOP_BIKE_KEY_EASY).putBoolean(SHOP_BIKE_ATTR_SELECTED, true);
+                    shopData.getChild(SHOP_BIKE_KEY_GIRL).putBoolean(SHOP_BIKE_ATTR_SELECTED, true);
                     break;
                 case Bike.BikeType.RETRO:
                     shopData.getChild(SHOP_BIKE_KEY_RETRO).putBoolean(SHOP_BIKE_ATTR_SELECTED, true);
@@ -655,13 +656,13 @@ namespace BikeraceWP.bikerace {
         [MethodImpl(MethodImplOptions.Synchronized)]
         public bool checkSoundEffectsAllowed() {
 
-            DataNode sfxData = null;
+            DataNode configData = null;
             int volumeSettings = -1;
             bool retVal = true;
 
             try
             {
-                sfxData = rootData.getChild(CONFIG_KEY);
+                configData = rootData.getChild(CONFIG_KEY);
             }
             catch (NullReferenceException)
             {
@@ -674,12 +675,12 @@ namespace BikeraceWP.bikerace {
                     createInitialData();
                 }
 
-                sfxData = rootData.getChild(CONFIG_KEY);
+                configData = rootData.getChild(CONFIG_KEY);
             }
 
             try
             {
-                volumeSettings = sfxData.getInteger(CONFIG_ATTR_SOUND_EFFECTS_VOLUME);
+                volumeSettings = configData.getInteger(CONFIG_ATTR_SOUND_EFFECTS_VOLUME);
             }
             catch (NullReferenceException)
             {
@@ -701,13 +702,13 @@ namespace BikeraceWP.bikerace {
         [MethodImpl(MethodImplOptions.Synchronized)]
         public bool checkMusicAllowed() {
 
-            DataNode musicData = null;
+            DataNode configData = null;
             int volumeSettings = -1;
             bool retVal = true;
 
             try
             {
-                musicData = rootData.getChild(CONFIG_KEY);
+                configData = rootData.getChild(CONFIG_KEY);
             }
             catch (NullReferenceException)
             {
@@ -720,12 +721,12 @@ namespace BikeraceWP.bikerace {
                     createInitialData();
                 }
 
-                musicData = rootData.getChild(CONFIG_KEY);
+                configData = rootData.getChild(CONFIG_KEY);
             }
 
             try
             {
-                volumeSettings = musicData.getInteger(CONFIG_ATTR_MUSIC_VOLUME);
+                volumeSettings = configData.getInteger(CONFIG_ATTR_MUSIC_VOLUME);
             }
             catch (NullReferenceException)
             {
@@ -746,12 +747,12 @@ namespace BikeraceWP.bikerace {
         [MethodImpl(MethodImplOptions.Synchronized)]
         public bool checkCanStopExternalMusic() {
 
-            DataNode musicData = null;
+            DataNode configData = null;
             bool canStop = false;
 
             try
             {
-                musicData = rootData.getChild(CONFIG_KEY);
+                configData = rootData.getChild(CONFIG_KEY);
             }
             catch (NullReferenceException)
             {
@@ -764,12 +765,12 @@ namespace BikeraceWP.bikerace {
                     createInitialData();
                 }
 
-                musicData = rootData.getChild(CONFIG_KEY);
+                configData = rootData.getChild(CONFIG_KEY);
             }
 
             try
             {
-                canStop = musicData.getBoolean(CONFIG_ATTR_CAN_STOP_EXTERNAL_MUSIC);
+                canStop = configData.getBoolean(CONFIG_ATTR_CAN_STOP_EXTERNAL_MUSIC);
             }
             catch (NullReferenceException)
             {
@@ -786,12 +787,12 @@ namespace BikeraceWP.bikerace {
         [MethodImpl(MethodImplOptions.Synchronized)]
         public bool checkRememberCanStopChoice() {
 
-            DataNode musicData = null;
+            DataNode configData = null;
             bool remember = false;
 
             try
             {
-                musicData = rootData.getChild(CONFIG_KEY);
+                configData = rootData.getChild(CONFIG_KEY);
             }
             catch (NullReferenceException)
             {
@@ -804,12 +805,12 @@ namespace BikeraceWP.bikerace {
                     createInitialData();
                 }
 
-                musicData = rootData.getChild(CONFIG_KEY);
+                configData = rootData.getChild(CONFIG_KEY);
             }
 
             try
             {
-                remember = musicData.getBoolean(CONFIG_ATTR_REMEMBER_CAN_STOP_CHOICE);
+                remember = configData.getBoolean(CONFIG_ATTR_REMEMBER_CAN_STOP_CHOICE);
             }
             catch (NullReferenceException)
             {
@@ -826,12 +827,12 @@ namespace BikeraceWP.bikerace {
         [MethodImpl(MethodImplOptions.Synchronized)]
         public int getMusicVolume() {
 
-            DataNode musicData = null;
+            DataNode configData = null;
             int volumeSettings = -1;
 
             try
             {
-                musicData = rootData.getChild(CONFIG_KEY);
+                configData = rootData.getChild(CONFIG_KEY);
             }
             catch (NullReferenceException)
             {
@@ -844,12 +845,12 @@ namespace BikeraceWP.bikerace {
                     createInitialData();
                 }
 
-                musicData = rootData.getChild(CONFIG_KEY);
+                configData = rootData.getChild(CONFIG_KEY);
             }
 
             try
             {
-                volumeSettings = musicData.getInteger(CONFIG_ATTR_MUSIC_VOLUME);
+                volumeSettings = configData.getInteger(CONFIG_ATTR_MUSIC_VOLUME);
             }
             catch (NullReferenceException)
             {
@@ -866,12 +867,12 @@ namespace BikeraceWP.bikerace {
         [MethodImpl(MethodImplOptions.Synchronized)]
         public int getSoundFXVolume() {
 
-            DataNode musicData = null;
+            DataNode configData = null;
             int volumeSettings = -1;
 
             try
             {
-                musicData = rootData.getChild(CONFIG_KEY);
+                configData = rootData.getChild(CONFIG_KEY);
             }
             catch (NullReferenceException)
             {
@@ -884,12 +885,12 @@ namespace BikeraceWP.bikerace {
                     createInitialData();
                 }
 
-                musicData = rootData.getChild(CONFIG_KEY);
+                configData = rootData.getChild(CONFIG_KEY);
             }
 
             try
             {
-                volumeSettings = musicData.getInteger(CONFIG_ATTR_SOUND_EFFECTS_VOLUME);
+                volumeSettings = configData.getInteger(CONFIG_ATTR_SOUND_EFFECTS_VOLUME);
             }
             catch (NullReferenceException)
             {
@@ -978,24 +979,24 @@ namespace BikeraceWP.bikerace {
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void setRememberCanStopChoice(bool remember) {
 
-            DataNode musicData = null;
+            DataNode configData = null;
 
             try
             {
-                musicData = rootData.getChild(CONFIG_KEY);
+                configData = rootData.getChild(CONFIG_KEY);
             }
             catch (NullReferenceException)
             {
 				loadData();
                 try {
-                    musicData = rootData.getChild(CONFIG_KEY);
+                    configData = rootData.getChild(CONFIG_KEY);
                 } catch (NullReferenceException) {
                     createInitialData();
-                    musicData = rootData.getChild(CONFIG_KEY);
+                    configData = rootData.getChild(CONFIG_KEY);
                 }
             }
 
-            musicData.putBoolean(CONFIG_ATTR_REMEMBER_CAN_STOP_CHOICE, remember);
+            configData.putBoolean(CONFIG_ATTR_REMEMBER_CAN_STOP_CHOICE, remember);
             persistData();
         }
 
@@ -1026,14 +1027,14 @@ namespace BikeraceWP.bikerace {
             try
             {
 				// priority over others
-				if (shopData.getChild(SHOP_BIKE_KEY_EASY).getBoolean(SHOP_BIKE_ATTR_SELECTED))
+				if (shopData.getChild(SHOP_BIKE_KEY_GIRL).getBoolean(SHOP_BIKE_ATTR_SELECTED))
                 {
 					return Bike.BikeType.GIRL;
 				}
             }
             catch (NullReferenceException)
             {
-                shopData.addChild(createInitialBikeData(SHOP_BIKE_KEY_EASY));
+                shopData.addChild(createInitialBikeData(SHOP_BIKE_KEY_GIRL));
             }
 
             try
@@ -1092,7 +1093,7 @@ namespace BikeraceWP.bikerace {
             switch (type)
             {
                 case Bike.BikeType.GIRL:
-                    bikeData = shopData.getChild(SHOP_BIKE_KEY_EASY);
+                    bikeData = shopData.getChild(SHOP_BIKE_KEY_GIRL);
                     break;
                 case Bike.BikeType.ACROBATIC:
                     bikeData = shopData.getChild(SHOP_BIKE_KEY_ACROBATIC);
@@ -1126,7 +1127,7 @@ namespace BikeraceWP.bikerace {
             rootData.addChild(createInitialShopData());
             rootData.addChild(createInitialConfigData());
             rootData.addChild(createInitialStatsData());
-            for (int i = 1; i <= 6; i++) {
+            for (int i = 1; i <= WorldFactory.NUM_WORLDS; i++) {
                 rootData.addChild(createInitialWorldData(WORLD_KEY_PREFIX + i));
             }
 
@@ -1168,7 +1169,7 @@ namespace BikeraceWP.bikerace {
             newNode.addChild(createInitialBikeData(SHOP_BIKE_KEY_KIDS));
             newNode.addChild(createInitialBikeData(SHOP_BIKE_KEY_SUPER));
             newNode.addChild(createInitialBikeData(SHOP_BIKE_KEY_GHOST));
-            newNode.addChild(createInitialBikeData(SHOP_BIKE_KEY_EASY));
+            newNode.addChild(createInitialBikeData(SHOP_BIKE_KEY_GIRL));
             newNode.addChild(createInitialBikeData(SHOP_BIKE_KEY_RETRO));
             newNode.addChild(createInitialBikeData(SHOP_BIKE_KEY_ACROBATIC));
             newNode.addChild(createInitialBikeData(SHOP_BIKE_KEY_BRONZE));
@@ -1202,7 +1203,7 @@ namespace BikeraceWP.bikerace {
             newNode.putInteger(WORLD_ATTR_NUM_STARS, 0);
 
             // Each world gets levels 1 to 8, and only level 1 starts unlocked.
-            for (int i = 1; i <= 8; i++)
+            for (int i = 1; i <= World.LEVELS_PER_WORLD; i++)
             {
                 newNode.addChild(createInitialLevelData(LEVEL_KEY_PREFIX + i, i == 1));
             }
