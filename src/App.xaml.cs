@@ -329,11 +329,11 @@ namespace BikeraceWP
             // Look up the registered IGraphicsDeviceService service
             foreach (var obj in this.ApplicationLifetimeObjects)
             {
-                IGraphicsDeviceService gdms = obj as IGraphicsDeviceService;
-                if (null != gdms)
+                IGraphicsDeviceService graphicsDeviceService = obj as IGraphicsDeviceService;
+                if (null != graphicsDeviceService)
                 {
                     // If it is, store it
-                    Services.AddService(typeof(IGraphicsDeviceService), gdms);
+                    Services.AddService(typeof(IGraphicsDeviceService), graphicsDeviceService);
                 }
             }
 

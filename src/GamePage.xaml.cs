@@ -341,7 +341,7 @@ namespace BikeraceWP
             // "12.3".
             timeText.Text = "Your time: " + String.Format("{0,3:N1}", runningTime);
 
-            if (numStars >= 3)
+            if (numStars >= Level.STARS_PER_LEVEL)
             {
                 bestTimeText.Visibility = Visibility.Collapsed;
             }

@@ -5,6 +5,7 @@ using System.Windows.Navigation;
 using System.Linq;
 using System;
 using System.Windows.Controls;
+using BikeraceWP.levels;
 using BikeraceWP.universal;
 
 namespace BikeraceWP
@@ -158,13 +159,13 @@ namespace BikeraceWP
             int totalStars = data.getWorldStars(worldID);
 
             // Levels are numbered 1 to 8, matching the one-based IDs passed to GameData.
-            for (int i = 1; i <= 8; i++)
+            for (int i = 1; i <= World.LEVELS_PER_WORLD; i++)
             {
                 levelStars[i] = data.getLevelNumStars(worldID, i);
             }
 
             bool[] levelLocked = new bool[9];
-            for (int i = 1; i <= 8; i++)
+            for (int i = 1; i <= World.LEVELS_PER_WORLD; i++)
             {
                 if (data.checkLevelLocked(worldID, i))
                 {

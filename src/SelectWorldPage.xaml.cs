@@ -9,6 +9,7 @@ using Microsoft.Phone.Shell;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using BikeraceWP.bikerace;
+using BikeraceWP.levels;
 
 namespace BikeraceWP
 {
@@ -152,7 +153,7 @@ namespace BikeraceWP
 
             // Covers worlds 1 to 6 only. A locked world is unlocked here once the total reaches
             // its threshold.
-            for (int i = 1; i <= 6; i++)
+            for (int i = 1; i <= WorldFactory.NUM_WORLDS; i++)
             {
                 if (data.checkWorldLocked(i))
                 {
@@ -194,7 +195,7 @@ namespace BikeraceWP
             {
                 // Each world shows its stars out of 24.
                 starsText.Text = starsAcquired + "/24";
-                VisualStateManager.GoToState(getButtonByWorldID(worldID), buttonState, false);
+                VisualStateManager.GoToState(worldButton, buttonState, false);
             });
         }
 

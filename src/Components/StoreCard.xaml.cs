@@ -113,7 +113,7 @@ namespace BikeraceWP.Components
             AchievementsManager achManager = AchievementsManager.getInstance();
             
             AchievementGroup achGroup = null;
-            bool locked = false;
+            bool isUnlocked = false;
             
             // Only GIRL and ACROBATIC have groups; any other string leaves achGroup null, so
             // nothing unlocks and no entries show.
@@ -134,7 +134,7 @@ namespace BikeraceWP.Components
             }
             // This flag is the inverse of checkBikeLocked, so true here means usable and the
             // toggle is enabled.
-            locked = !data.checkBikeLocked(bikeType);
+            isUnlocked = !data.checkBikeLocked(bikeType);
 
             bool isActive = achGroup != null && achGroup.isActive();
             
@@ -189,7 +189,7 @@ namespace BikeraceWP.Components
             bikeImage.Source = getShopBikeImage(BikeType, isActive);
 
             // Don't allow active locked bikes (yet)
-            if (locked)
+            if (isUnlocked)
             {
                 ButtonOnOff.IsEnabled = true;
                 ButtonOnOff.Opacity = 1.0;

@@ -5,14 +5,14 @@ namespace BikeraceWP.Components
 {
 	public partial class UserStatusControl : UserControl
 	{
-		private string seila;
+		private string statusText;
 		
 		public UserStatusControl()
 		{
 			InitializeComponent();
 			
 			// The field is never assigned, so the text is set to null.
-			this.tt.Text = seila;
+			this.tt.Text = statusText;
 		}
 	}
 }
