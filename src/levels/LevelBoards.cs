@@ -96,10 +96,10 @@ namespace BikeraceWP.levels
             int numBoards = boardsToGroup.getNumBoards();
             // The width is split into 40 equal slices. For example, an area 800 wide gives slices
             // 20 wide.
-            float widthGroup = boardsToGroup.area.width() / MAX_BOARDS_PER_GROUP;
+            float widthGroup = boardsToGroup.area.width() / INITIAL_SEGMENTATION;
 
             //Adicionar ao grupo as pranchas que tem o seu v1 dentro dos limites
-            List<LevelBoards> res = new List<LevelBoards>(MAX_BOARDS_PER_GROUP);
+            List<LevelBoards> res = new List<LevelBoards>(INITIAL_SEGMENTATION);
             Dictionary<int, bool> addedBoards = new Dictionary<int, bool>();
             for (int i = 0; i < numBoards; i++)
             {
@@ -109,7 +109,7 @@ namespace BikeraceWP.levels
             float min = boardsToGroup.area.left;
             float max = min + widthGroup;
             int j;
-            for (j = 0; j < MAX_BOARDS_PER_GROUP; j++)
+            for (j = 0; j < INITIAL_SEGMENTATION; j++)
             {
                 LevelBoards group = new LevelBoards();
 
@@ -120,7 +120,7 @@ namespace BikeraceWP.levels
                     // the flag stops it being added twice. The last slice reaches the area's right
                     // edge whatever the rounding. Only v1 decides the slice, so a board can reach
                     // past its group's range, but the group's own area grows to cover both points.
-                    if (addedBoards[i] == false && board.v1.x >= min && (board.v1.x <= max || j == MAX_BOARDS_PER_GROUP - 1))
+                    if (addedBoards[i] == false && board.v1.x >= min && (board.v1.x <= max || j == INITIAL_SEGMENTATION - 1))
                     {
                         group.addBoard(board);
                         addedBoards[i] = true;

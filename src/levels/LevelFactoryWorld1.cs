@@ -57,21 +57,21 @@ namespace BikeraceWP.levels
         }
 
 
-        public static Board makeBoard(double a1, double a2, double b1, double b2)
+        public static Board makeBoard(double x1, double y1, double x2, double y2)
         {
-            return new Board(new Vector2D((float)a1, (float)a2), new Vector2D((float)b1, (float)b2));
+            return new Board(new Vector2D((float)x1, (float)y1), new Vector2D((float)x2, (float)y2));
         }
 
 
-        public static Board makeBoard(float a1, float a2, float b1, float b2)
+        public static Board makeBoard(float x1, float y1, float x2, float y2)
         {
-            return new Board(new Vector2D((float)a1, (float)a2), new Vector2D((float)b1, (float)b2));
+            return new Board(new Vector2D(x1, y1), new Vector2D(x2, y2));
         }
 
 
-        public static Board makeBoard(int a1, int a2, int b1, int b2)
+        public static Board makeBoard(int x1, int y1, int x2, int y2)
         {
-            return new Board(new Vector2D((float)a1, (float)a2), new Vector2D((float)b1, (float)b2));
+            return new Board(new Vector2D(x1, y1), new Vector2D(x2, y2));
         }
 
 
@@ -120,8 +120,8 @@ namespace BikeraceWP.levels
                         // The start of the next board moves forward so the inserted board leaves
                         // the corner at deltaAngle from the current board. Its direction is set by
                         // tan(deltaAngle) and the sine and cosine of the full turn.
-                        helper.mult((float)(1.0f - (dist1 * tanDif) / ((float)Math.Sin(angleBetweenBoards)
-                            - ((float)Math.Cos(angleBetweenBoards)) * tanDif) / helper.magnitude()));
+                        helper.mult(1.0f - (dist1 * tanDif) / ((float)Math.Sin(angleBetweenBoards)
+                            - ((float)Math.Cos(angleBetweenBoards)) * tanDif) / helper.magnitude());
                         nextBoard.v1.set(nextBoard.v2).add(helper);
 
                         // The bridging board goes in at i+1, so the following boards shift up by
@@ -142,18 +142,18 @@ namespace BikeraceWP.levels
         {
             Vector2D v1 = new Vector2D();
             Vector2D v2 = new Vector2D();
-            int n1 = increments.Length - 1;
+            int lastIndex = increments.Length - 1;
 
             v1.set(increments[0]);
-            // The loop makes n1 - 1 boards and the line after it makes the last one. With two
-            // entries the loop does not run.
-            for (int i = 0; i < n1 - 1; i++)
+            // The loop makes lastIndex - 1 boards and the line after it makes the last one. With
+            // two entries the loop does not run.
+            for (int i = 0; i < lastIndex - 1; i++)
             {
                 v2.set(v1).add(increments[i + 1]);
                 levelBoards.addBoard(new Board(v1, v2));
                 v1.set(v2);
             }
-            v2.set(v1).add(increments[n1]);
+            v2.set(v1).add(increments[lastIndex]);
             levelBoards.addBoard(new Board(v1, v2));
         }
 
@@ -171,14 +171,14 @@ namespace BikeraceWP.levels
             // step. For example, 15 boards with radius 1 and total 1.4137167 give steps of 0.0942.
             // A negative radius paired with a negative angle still gives a positive length while
             // turning clockwise.
-            float deltaElipseAngle = deltaAngle * radius;
+            float stepLength = deltaAngle * radius;
             float currentAngle = boardRef.getAngleRadians();
             Vector2D[] increments = new Vector2D[numNewBoards + 1];
             increments[0] = new Vector2D(boardRef.v1);
             for (int i = 1; i <= numNewBoards; i++)
             {
-                increments[i] = new Vector2D((float)((deltaElipseAngle) * (float)Math.Cos(currentAngle)),
-                    (float)((deltaElipseAngle) * (float)Math.Sin(currentAngle) * ratio));
+                increments[i] = new Vector2D(stepLength * (float)Math.Cos(currentAngle),
+                    stepLength * (float)Math.Sin(currentAngle) * ratio);
                 // The heading advances after the step is taken, so the first board follows
                 // boardRef's direction exactly.
                 currentAngle += deltaAngle;
@@ -197,9 +197,8 @@ namespace BikeraceWP.levels
         /// </summary>
         public static Level[] createLevels()
         {
-            Level[] levelArr = new Level[]{createLevel1(), createLevel2(), createLevel3(),
+            return new Level[]{createLevel1(), createLevel2(), createLevel3(),
                 createLevel4(), createLevel5(), createLevel6(), createLevel7(), createLevel8()};
-            return levelArr;
         }
 
 
@@ -481,7 +480,7 @@ namespace BikeraceWP.levels
 
             // Records the board count before the bumpy stretch, so the last rounding call covers
             // only the boards added from here on, including the fillets inserted meanwhile.
-            int numExtra = levelBoards.getNumBoards();
+            int numBoardsBefore = levelBoards.getNumBoards();
             Vector2D[] increments6 = new Vector2D[]{
                 new Vector2D(2.5f, 0f),
                 new Vector2D(1, 0f), 
@@ -517,7 +516,7 @@ namespace BikeraceWP.levels
             // stretch clockwise.
             LevelBoardsBuilder.roundBoards(levelBoards, 27, 0.2f, 0.10471975511965977f);
 
-            LevelBoardsBuilder.roundBoards(levelBoards, levelBoards.getNumBoards() - numExtra, -0.2f, -0.10471975511965977f);
+            LevelBoardsBuilder.roundBoards(levelBoards, levelBoards.getNumBoards() - numBoardsBefore, -0.2f, -0.10471975511965977f);
 
             return new Level(levelBoards, failLimits);
         }

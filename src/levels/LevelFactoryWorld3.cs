@@ -330,13 +330,13 @@ namespace BikeraceWP.levels
             // on the board this ellipse ends with.
             LevelBoardsBuilder.addBoardsInElipse(boards, 25, firstboard, -3f, (float)(-0.4f * Math.PI), 2);
 
-            Board lastBoards = boards.getLastBoard();
+            Board lastBoard = boards.getLastBoard();
             // The mouth is built from the direction of whichever board was added last, here the
             // end of the ellipse above. Adding anything between the ellipse and this line changes
             // the mouth's direction and length.
             Vector2D[] mouth = { 
                                       new Vector2D(0, 0),
-                                      new Vector2D(7*(lastBoards.v2.x - lastBoards.v1.x), 7*(lastBoards.v2.y - lastBoards.v1.y)),
+                                      new Vector2D(7*(lastBoard.v2.x - lastBoard.v1.x), 7*(lastBoard.v2.y - lastBoard.v1.y)),
                                   };
             LevelBoardsBuilder.addBoards(boards, mouth);
 

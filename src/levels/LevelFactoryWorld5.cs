@@ -338,7 +338,7 @@ namespace BikeraceWP.levels
 		    LevelBoardsBuilder.addBoards(lb, v18);
 	        LevelBoardsBuilder.roundBoards(lb, 2, 0.7f, (float)Math.PI/21);
             // Board count before v19 is added, used by the second rounding pass below.
-            int tt=lb.getNumBoards();
+            int numBoardsBeforeV19=lb.getNumBoards();
 
 			Vector2D[] v19={
 			    new Vector2D( 2.5f, 1f),
@@ -355,10 +355,10 @@ namespace BikeraceWP.levels
 		    };
 		    LevelBoardsBuilder.addBoards(lb, v19);
 	        LevelBoardsBuilder.roundBoards(lb, 10, 0.2f, (float)Math.PI/30);
-	        // lb.getNumBoards() - tt is the number of boards added since line 311, so this pass
+	        // lb.getNumBoards() - numBoardsBeforeV19 is the number of boards added since line 311, so this pass
 	        // covers every board from v19 onward. With two or more boards per vector list this
 	        // count grows when v19 changes, while the pass at line 327 stays fixed at 10.
-	        LevelBoardsBuilder.roundBoards(lb, lb.getNumBoards()-tt, -0.2f, -(float)Math.PI/30);
+	        LevelBoardsBuilder.roundBoards(lb, lb.getNumBoards()-numBoardsBeforeV19, -0.2f, -(float)Math.PI/30);
 		  
   		    Vector2D[] v20={
 			    new Vector2D( 0, 0),

@@ -20,31 +20,31 @@ namespace BikeraceWP.levels
         {
             List<SceneNode> result = new List<SceneNode>();
 
-            LevelBoards board = level.getBoards();
+            LevelBoards boards = level.getBoards();
             int firstLinkedBoardIndex = 0;
 
-            Board actualBoard = null;
+            Board currentBoard = null;
             Board nextBoard = null;
 
-            int totalBoards = board.getNumBoards();
+            int totalBoards = boards.getNumBoards();
 
             // Stops one short of the end because each step compares board i with board i+1; with
             // zero boards the final add below still runs with index -1.
             for (int i=0; i<totalBoards-1; i++)
             {
-                actualBoard = board.getBoard(i);
-                nextBoard = board.getBoard(i+1);
-                if (actualBoard.v2.isEqual(nextBoard.v1) == false)
+                currentBoard = boards.getBoard(i);
+                nextBoard = boards.getBoard(i+1);
+                if (currentBoard.v2.isEqual(nextBoard.v1) == false)
                 {
                     // A gap closes the current run at board i; the next run starts at the board
                     // after the gap.
-                    result.Add(createVerticesFromLinkedBoards(board, firstLinkedBoardIndex, i));
+                    result.Add(createVerticesFromLinkedBoards(boards, firstLinkedBoardIndex, i));
                     firstLinkedBoardIndex = i + 1;
                 }
             }
             // The last run is always added here, since the loop only emits a run when it finds a
             // gap after it.
-            result.Add(createVerticesFromLinkedBoards(board, firstLinkedBoardIndex, totalBoards-1));
+            result.Add(createVerticesFromLinkedBoards(boards, firstLinkedBoardIndex, totalBoards-1));
 
             return result;
         }
@@ -53,7 +53,7 @@ namespace BikeraceWP.levels
         {
 
             // Four vertices per board, e.g. a run of boards 3..5 gives 4 * 3 = 12 vertices.
-            VertexPositionTexture[] board_vp = new VertexPositionTexture[4 * (indexLastLinked-indexFirstLinked+1)];
+            VertexPositionTexture[] vertices = new VertexPositionTexture[4 * (indexLastLinked-indexFirstLinked+1)];
             int j = 0;
             Vector2D vec = new Vector2D();
             for (int i = indexFirstLinked; i <= indexLastLinked; i++)
@@ -71,23 +71,23 @@ namespace BikeraceWP.levels
 
                 // Offset edge takes the bottom texture row and the board line itself the top row;
                 // left maps to v1 and right to v2.
-                board_vp[j] = new VertexPositionTexture(new Vector3(v1Temp.x, v1Temp.y, 0), new Vector2(TextureCoordinates.BOARD.left, TextureCoordinates.BOARD.bottom));
-                board_vp[j + 1] = new VertexPositionTexture(new Vector3(tempBoard.v1.x, tempBoard.v1.y, 0), new Vector2(TextureCoordinates.BOARD.left, TextureCoordinates.BOARD.top));
-                board_vp[j + 2] = new VertexPositionTexture(new Vector3(v2Temp.x, v2Temp.y, 0), new Vector2(TextureCoordinates.BOARD.right, TextureCoordinates.BOARD.bottom));
-                board_vp[j + 3] = new VertexPositionTexture(new Vector3(tempBoard.v2.x, tempBoard.v2.y, 0), new Vector2(TextureCoordinates.BOARD.right, TextureCoordinates.BOARD.top));
+                vertices[j] = new VertexPositionTexture(new Vector3(v1Temp.x, v1Temp.y, 0), new Vector2(TextureCoordinates.BOARD.left, TextureCoordinates.BOARD.bottom));
+                vertices[j + 1] = new VertexPositionTexture(new Vector3(tempBoard.v1.x, tempBoard.v1.y, 0), new Vector2(TextureCoordinates.BOARD.left, TextureCoordinates.BOARD.top));
+                vertices[j + 2] = new VertexPositionTexture(new Vector3(v2Temp.x, v2Temp.y, 0), new Vector2(TextureCoordinates.BOARD.right, TextureCoordinates.BOARD.bottom));
+                vertices[j + 3] = new VertexPositionTexture(new Vector3(tempBoard.v2.x, tempBoard.v2.y, 0), new Vector2(TextureCoordinates.BOARD.right, TextureCoordinates.BOARD.top));
 
                 j += 4;
             }
 
             // Indices are just 0..j-1 in order, so the mesh relies on the four-per-board vertex
             // order above; as shorts this caps one run at 32767 vertices.
-            short[] b_array = new short[j];
+            short[] indices = new short[j];
             for (int i = 0; i < j; i++)
             {
-                b_array[i] = (short)i;
+                indices[i] = (short)i;
             }
 
-            return new SceneNode(board_vp, b_array);
+            return new SceneNode(vertices, indices);
         }
     }
 }
