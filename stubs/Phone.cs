@@ -112,7 +112,7 @@ namespace Stubs
                     break;
                 case "wait":
                     int frames = (int.Parse(words[1], CultureInfo.InvariantCulture) + PhoneClock.FrameMs - 1) / PhoneClock.FrameMs;
-                    for (int i = 0; i < frames && !Ended; i++) frame_();
+                    for (int i = 0; i < frames && !Ended; i++) runFrame();
                     break;
                 case "back": guard(back); break;
                 case "rotate":
@@ -179,7 +179,7 @@ namespace Stubs
         /// <summary>
         /// One frame of the clock.
         /// </summary>
-        private void frame_()
+        private void runFrame()
         {
             TouchPanel.NextFrame();
             guard(() => Deployment.Current.Dispatcher.RunQueued());

@@ -520,27 +520,27 @@ namespace Microsoft.Xna.Framework.Media
     /// </summary>
     public static class MediaPlayer
     {
-        private static Song song;
+        private static Song current;
 
         public static bool GameHasControl { get; private set; } = true;
         public static MediaState State { get; private set; }
         public static bool IsRepeating { get; set; }
         public static float Volume { get; set; } = 1f;
 
-        public static void Play(Song s)
+        public static void Play(Song song)
         {
-            if (s == null) throw new ArgumentNullException("song");
+            if (song == null) throw new ArgumentNullException("song");
             GameHasControl = true;
-            song = s;
+            current = song;
             State = MediaState.Playing;
-            Stubs.Phone.WriteLine("music: play " + s.Name);
+            Stubs.Phone.WriteLine("music: play " + song.Name);
         }
 
         public static void Pause()
         {
             if (State != MediaState.Playing) return;
             State = MediaState.Paused;
-            if (GameHasControl) Stubs.Phone.WriteLine("music: pause " + song.Name);
+            if (GameHasControl) Stubs.Phone.WriteLine("music: pause " + current.Name);
         }
 
         public static void Stop()
@@ -554,7 +554,7 @@ namespace Microsoft.Xna.Framework.Media
             }
             if (State == MediaState.Stopped) return;
             State = MediaState.Stopped;
-            Stubs.Phone.WriteLine("music: stop " + song.Name);
+            Stubs.Phone.WriteLine("music: stop " + current.Name);
         }
 
         /// <summary>
@@ -564,7 +564,7 @@ namespace Microsoft.Xna.Framework.Media
         {
             GameHasControl = !playing;
             State = playing ? MediaState.Playing : MediaState.Stopped;
-            song = null;
+            current = null;
         }
 
         internal static void Reset()
