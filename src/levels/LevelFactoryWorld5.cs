@@ -355,9 +355,10 @@ namespace BikeraceWP.levels
 		    };
 		    LevelBoardsBuilder.addBoards(lb, v19);
 	        LevelBoardsBuilder.roundBoards(lb, 10, 0.2f, (float)Math.PI/30);
-	        // lb.getNumBoards() - numBoardsBeforeV19 is the number of boards added since line 311, so this pass
-	        // covers every board from v19 onward. With two or more boards per vector list this
-	        // count grows when v19 changes, while the pass at line 327 stays fixed at 10.
+	        // lb.getNumBoards() - numBoardsBeforeV19 is the number of boards added since line
+	        // 311, so this pass covers every board from v19 onward. With two or more boards per
+	        // vector list this count grows when v19 changes, while the pass at line 327 stays
+	        // fixed at 10.
 	        LevelBoardsBuilder.roundBoards(lb, lb.getNumBoards()-numBoardsBeforeV19, -0.2f, -(float)Math.PI/30);
 		  
   		    Vector2D[] v20={
